@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members of its own; everything comes from Singleton.
+/// </summary>
+public class ItemManager : Singleton<ItemManager>
+{
+}

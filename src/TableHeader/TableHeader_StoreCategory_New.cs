@@ -1,0 +1,18 @@
+namespace TableHeader {
+	/// <summary>
+	/// Same as TableHeader_StoreCategory.
+	/// </summary>
+	public class TableHeader_StoreCategory_New {
+
+
+
+
+		public int			ID							{ get; set; } // <key> 테이블 ID
+		public Enum_ShopCategoryType	ShopCategoryType	{ get; set; } // <ref rule="FixedEnum">코인 상점, 화살 상점, 스왑 상점 정보</ref>
+		public string		AssetID						{ get; set; } // <prefabPath>
+	}
+
+
+
+
+}
