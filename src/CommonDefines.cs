@@ -1,0 +1,16 @@
+public class CommonDefines
+{
+    public enum PlayRules
+    {
+        Bingo,
+        MatchPoints,
+        ShootingRace,
+        Stage,
+        Saga,
+    }
+
+    public enum TutorialType
+    {
+        None,
+    }
+}

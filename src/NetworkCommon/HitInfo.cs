@@ -1,0 +1,9 @@
+namespace NetworkCommon
+{
+    /// <summary>
+    /// A hit as the match server reports it.
+    /// </summary>
+    public class HitInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace NetworkCommon
+{
+    /// <summary>
+    /// A social friend who can be invited.
+    /// </summary>
+    public class InviteSocialFriendInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace NetworkCommon
+{
+    /// <summary>
+    /// Collects a target's packet handlers.
+    /// </summary>
+    public class MessageListener
+    {
+    }
+}

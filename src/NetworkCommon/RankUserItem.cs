@@ -1,0 +1,10 @@
+namespace NetworkCommon
+{
+    /// <summary>
+    /// One ranked user of a ranking.
+    /// </summary>
+    public class RankUserItem
+    {
+        public long SessionID;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of a player's match history.
+/// </summary>
+public class PlayHistory
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A player's account as the server sends it.
+/// </summary>
+public class Player
+{
+    public long SessionID;
+}

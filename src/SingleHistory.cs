@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of a player's single-play history.
+/// </summary>
+public class SingleHistory
+{
+}

@@ -1,0 +1,81 @@
+// Stand-in for the Unity engine's animation, audio, texture and render types. The art is missing,
+// so a clip plays for a fixed blank length of simulated time and sounds are blank clips.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AnimationClip : Object { }
+
+	public class AnimationState
+	{
+		public string name;
+		public float time;
+	}
+
+	public class Animation : Behaviour
+	{
+		/// <summary>How long every clip plays, in simulated seconds.</summary>
+		public const float BlankClipLength = 0.5f;
+		readonly Dictionary<string, AnimationState> m_states = new Dictionary<string, AnimationState>();
+		public AnimationClip clip;
+		string m_playing;
+		float m_start;
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				if (!m_states.TryGetValue(name, out AnimationState s)) m_states[name] = s = new AnimationState { name = name };
+				return s;
+			}
+		}
+
+		public bool isPlaying { get { return m_playing != null && Time.time < m_start + BlankClipLength - this[m_playing].time; } }
+		public bool IsPlaying(string name) { return m_playing == name && isPlaying; }
+
+		public bool Play() { return Play(clip != null ? clip.name : "default"); }
+		public bool Play(string name)
+		{
+			m_playing = name;
+			m_start = Time.time;
+			return true;
+		}
+
+		public void Stop() { m_playing = null; }
+		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0; m_start = Time.time; }
+	}
+
+	public class AudioClip : Object
+	{
+		public float length { get { return 0; } }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1;
+		public bool loop;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = clip != null; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip clip) { }
+	}
+
+	public class Texture : Object { }
+	public class Texture2D : Texture { }
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+	}
+
+	public class Renderer : Component
+	{
+		public Material sharedMaterial;
+	}
+}

@@ -1,0 +1,89 @@
+using TableHeader;
+using UnityEngine;
+using Xunit;
+
+public class IngameDataTests
+{
+    [Fact]
+    public void BingoPresetPlaysBingoWithItsSetsAndTimers()
+    {
+        var d = IngameData.GetData(new TableHeader_BingoStagePreset { SetCount = 3, RoundArrowCount = 6, TurnTimeOutSec = 20, RoundTimeoutSec = 90 });
+        Assert.Equal((CommonDefines.PlayRules.Bingo, 3, 2, 6, 20, 90, CommonDefines.TutorialType.None),
+            (d.rule_type, d.max_round, d.max_team, d.fire_per_turn, d.turn_time, d.round_time, d.tuto_type));
+    }
+
+    [Fact]
+    public void RandomPresetTakesRoundsFromArrowsAndRaceFromConcurrentTurns()
+    {
+        var race = IngameData.GetData(new TableHeader_RandomStagePreset { RoundArrowCount = 5, TurnType = Enum_TurnType.Concurrent, TurnTimeOutSec = 7, RoundTimeoutSec = 30 });
+        Assert.Equal((CommonDefines.PlayRules.ShootingRace, 5, 1, 7, 30), (race.rule_type, race.max_round, race.fire_per_turn, race.turn_time, race.round_time));
+        Assert.Equal(CommonDefines.PlayRules.MatchPoints, IngameData.GetData(new TableHeader_RandomStagePreset { TurnType = Enum_TurnType.Whole }).rule_type);
+    }
+
+    [Fact]
+    public void PvPStageRuleComesFromRuleAndTurnType()
+    {
+        var bingo = IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.Bingo, SetCount = 4, RoundArrowCount = 3 });
+        Assert.Equal((CommonDefines.PlayRules.Bingo, 4, 3), (bingo.rule_type, bingo.max_round, bingo.fire_per_turn));
+        Assert.Equal(CommonDefines.PlayRules.ShootingRace, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.ScoreCount, TurnType = Enum_TurnType.Concurrent }).rule_type);
+        Assert.Equal(CommonDefines.PlayRules.MatchPoints, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.ScoreCount, TurnType = Enum_TurnType.Single }).rule_type);
+        Assert.Equal(CommonDefines.PlayRules.MatchPoints, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.Challenge }).rule_type);
+    }
+
+    [Fact]
+    public void ChallengeConstraintGivesRoundTimeOrShotCount()
+    {
+        var timed = IngameData.GetData(new TableHeader_ChallengeData { ConstraintType = Enum_ConstraintType.Time, ConstraintValue = 60 });
+        Assert.Equal((CommonDefines.PlayRules.Stage, 1, 60, 0), (timed.rule_type, timed.max_team, timed.round_time, timed.fire_per_turn));
+        var counted = IngameData.GetData(new TableHeader_ChallengeData { ConstraintType = Enum_ConstraintType.Count, ConstraintValue = 10 });
+        Assert.Equal((0, 10), (counted.round_time, counted.fire_per_turn));
+    }
+
+    [Fact]
+    public void SagaConstraintGivesRoundTimeOrShotCount()
+    {
+        var timed = IngameData.GetData(new TableHeader_ChallengeSagaData { ConstraintType = Enum_ConstraintType.Time, ConstraintValue = 45 });
+        Assert.Equal((CommonDefines.PlayRules.Saga, 45, 0), (timed.rule_type, timed.round_time, timed.fire_per_turn));
+        var counted = IngameData.GetData(new TableHeader_ChallengeSagaData { ConstraintType = Enum_ConstraintType.Count, ConstraintValue = 8 });
+        Assert.Equal((0, 8), (counted.round_time, counted.fire_per_turn));
+    }
+}
+
+public class RecordTests
+{
+    [Fact]
+    public void ShotAndHitsAreRecordedAsGiven()
+    {
+        var shot = ShootData.GetData(new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(7, 8, 9), 2.5f, 3);
+        Assert.Equal((new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(7, 8, 9), 2.5f, (byte)3, (ushort)0), (shot.firePos, shot.fireDirectDestPos, shot.fireDestPos, shot.lifeTime, shot.matIndex, shot.shotKey));
+        Assert.Empty(shot.listResults);
+        var result = ShootResult.GetData(11, new Vector3(0, 1, 0), 1.25f, 4);
+        Assert.Equal((11, new Vector3(0, 1, 0), 1.25f, 4), (result.id, result.hitLocalPos, result.hitTime, result.hitScoreIndex));
+
+        var go = new GameObject("hit");
+        var arrow = go.AddComponent<ArrowObject>();
+        var target = go.AddComponent<TargetObject>();
+        var hit = HitData.GetData(arrow, target, 2, new Vector3(3, 3, 3), 5);
+        Assert.Same(arrow, hit.arrow); Assert.Same(target, hit.target);
+        Assert.Equal((2, new Vector3(3, 3, 3), (byte)5), (hit.scoreIndex, hit.hitWorldPos, hit.material));
+        var player = new Player { SessionID = 9 };
+        var info = new NetworkCommon.HitInfo();
+        var score = HitScoreData.GetData(player, info, 7, new Vector3(1, 1, 1), arrow, true);
+        Assert.Same(player, score.shooter); Assert.Same(info, score.info); Assert.Same(arrow, score.arrow);
+        Assert.Equal((7, new Vector3(1, 1, 1), true), (score.scoreIndex, score.hitWorldPos, score.isDelayed));
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void UserDataStartsEmptyAndClearsToNothing()
+    {
+        UserData data = UserData.GetEmptyData();
+        Assert.Empty(data.Histories); Assert.Empty(data.SingleHistories); Assert.Empty(data.Items);
+        data.playerData.SessionID = 42;
+        Assert.Equal(42, data.ID);
+        data.Items.Add(new GameItem());
+        data.Clear();
+        Assert.Null(data.playerData); Assert.Null(data.Items); Assert.Null(data.Histories);
+        Assert.Throws<System.NullReferenceException>(() => data.ID);
+    }
+}
