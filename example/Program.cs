@@ -1,5 +1,6 @@
-// The host's part: plays what Unity and the device would do around the game's scripts. It runs
-// the player loop and reads typed commands from standard input (see README.md).
+// The host's part: plays what Unity and the device would do around the game's scripts. It starts
+// the game server stand-in, adds the game's boot object, runs the player loop and reads typed
+// commands from standard input (see README.md).
 using System;
 using System.IO;
 using System.Linq;
@@ -9,8 +10,15 @@ static class Program
 {
     static void Main(string[] args)
     {
-        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "archery-playerprefs.json");
-        EngineLoop.Frame();
+        string account = args.Length > 0 ? args[0] : Path.Combine("stubs", "GameServer", "account.json");
+        // The device's prefs are kept beside the account, so each account has its own device.
+        PlayerPrefs.FilePath = Path.ChangeExtension(account, ".prefs.json");
+        var server = new GameServer.GameServer(account);
+        server.Start();
+
+        new GameObject("GameStart").AddComponent<GameStart>();
+        RunUntilIdle();
+
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -37,20 +45,34 @@ static class Program
                     break;
                 case "quit":
                     EngineLoop.Quit();
+                    server.Stop();
                     return;
                 default:
                     Console.WriteLine("unknown command: " + words[0]);
                     continue;
             }
-            EngineLoop.Frame();
+            RunUntilIdle();
         }
         EngineLoop.Quit();
+        server.Stop();
+    }
+
+    /// <summary>Runs frames until every request is answered and every packet handed on.</summary>
+    static void RunUntilIdle()
+    {
+        GameObjectNetworkFrame frame = Singleton<GameObjectNetworkFrame>.Instance;
+        EngineLoop.Frame();
+        for (int i = 0; i < 500 && frame.HasPending; i++)
+        {
+            System.Threading.Thread.Sleep(2);
+            EngineLoop.Frame();
+        }
     }
 
     static void Show()
     {
-        foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
-            Show(root.transform, "");
+        foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+            Show(root, "");
     }
 
     static void Show(Transform t, string indent)

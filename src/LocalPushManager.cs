@@ -211,8 +211,11 @@ public class LocalPushManager : MonoBehaviour
         AndroidJavaObject up_activity = up_class.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaClass localpush_class = new AndroidJavaClass("com.simple.customactivity.LocalPush");
         AndroidJavaObject localpush_instance = localpush_class.CallStatic<AndroidJavaObject>("GetInstance");
-        // The only id passed here is 13, the id Roulette_21d gets in AddPush.
-        localpush_instance.Call("CancelNotification", up_activity, 13);
+        // Cancels every reminder id AddPush can use: each Type below Max, id = value + 1 (1..13).
+        for (int i = (int)Type.TimeRace; i < (int)Type.Max; i++)
+        {
+            localpush_instance.Call("CancelNotification", up_activity, i + 1);
+        }
     }
     /// <summary>
     /// Builds the delay and the translated text for one reminder kind and schedules it. It

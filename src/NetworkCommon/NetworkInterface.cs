@@ -30,6 +30,7 @@ namespace NetworkCommon
         /// success.
         /// </summary>
         ErrorNone                   = 0,
+        Success                     = ErrorNone,
         WWWError                    = 1,
         UnknownError                = 2,
         VersionMismatch             = 3,

@@ -139,7 +139,7 @@ namespace UnityEngine
 				foreach (object e in list) nl.Add(CopyValue(e, map));
 				return nl;
 			}
-			if (v.GetType().IsSerializable)
+			if (v.GetType().IsDefined(typeof(SerializableAttribute), false))
 			{
 				object nv = Activator.CreateInstance(v.GetType(), true);
 				CopyFields(v, nv, map);

@@ -1,0 +1,43 @@
+using System;
+using NetworkCommon;
+using UnityEngine;
+
+/// <summary>
+/// Game-wide state: the server's clock and the data the device keeps.
+/// </summary>
+public class GlobalData : Singleton<GlobalData>
+{
+    const string SAGA_DATA_KEY = "SagaData";
+
+    long m_serverTicks;
+    float m_serverTimeReceivedAt;
+
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, eMethodSequence.First)]
+    void OnMyPlayerData(Pack_MyPlayerData packet)
+    {
+        m_serverTicks = packet.serverTime;
+        m_serverTimeReceivedAt = Time.time;
+    }
+
+    /// <summary>
+    /// The server's clock: the time it last sent, moved on by the time played since. The device's
+    /// clock until the server has sent one.
+    /// </summary>
+    public DateTime GetServerTime()
+    {
+        if (m_serverTicks == 0)
+            return DateTime.UtcNow;
+        return new DateTime(m_serverTicks).AddSeconds(Time.time - m_serverTimeReceivedAt);
+    }
+
+    /// <summary>
+    /// The challenge saga data saved on the device, or null when none was saved.
+    /// </summary>
+    public JSONSaga GetSagaDataInLocal()
+    {
+        string json = PlayerPrefs.GetString(SAGA_DATA_KEY, string.Empty);
+        if (string.IsNullOrEmpty(json))
+            return null;
+        return System.Text.Json.JsonSerializer.Deserialize<JSONSaga>(json, new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
+    }
+}

@@ -1,0 +1,15 @@
+using Nettention.Proud;
+
+/// <summary>
+/// The one holder of message ids: C_TO_GS_* are the client's requests and notices, GS_TO_C_* the
+/// game server's replies and pushes.
+/// </summary>
+public static class ProudNetInfo
+{
+    public const RmiID C_TO_GS_REQ_MY_PLAYER_DATA               = (RmiID)1001;
+    public const RmiID C_TO_GS_REQ_STAMINA                      = (RmiID)1002;
+    public const RmiID C_TO_GS_NOTIFY_EXTEND_CHECK_PING_TIME    = (RmiID)1003;
+
+    public const RmiID GS_TO_C_ACK_MY_PLAYER_DATA               = (RmiID)2001;
+    public const RmiID GS_TO_C_ACK_PERIOD_REWARD_LIST           = (RmiID)2002;
+}

@@ -1,0 +1,38 @@
+// Part of the game server stand-in: the one account it serves, read from a JSON file. Times are
+// written as how long ago they were ([d.]hh:mm:ss) and kept as server ticks.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using NetworkCommon;
+
+namespace GameServer
+{
+	public class Account
+	{
+		public class Item { public int tableId; public int durable; }
+		public class PeriodReward { public int tableId; public string claimedAgo; }
+
+		public long sessionId;
+		public string nickname;
+		public string socialId;
+		public int level;
+		public long chips;
+		public long cash;
+		public int stamina;
+		public string staminaAgo = "00:00:00";
+		public int challengeHeartTestGroup;
+		public List<Item> items = new List<Item>();
+		public List<PeriodReward> periodRewards = new List<PeriodReward>();
+
+		public static Account Load(string path)
+		{
+			return JsonSerializer.Deserialize<Account>(File.ReadAllText(path), new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip });
+		}
+
+		internal static long Ago(DateTime now, string ago)
+		{
+			return (now - StaticUtil.StringToTimeSpan(ago)).Ticks;
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game as the host does (the server stand-in at the settings' address, then the boot
+/// object) once per run, and serves test accounts from their own server stand-ins.
+/// </summary>
+static class World
+{
+    static bool s_booted;
+
+    public static void Boot()
+    {
+        if (s_booted) return;
+        s_booted = true;
+        new GameServer.GameServer(Path.Combine(System.AppContext.BaseDirectory, "account.json")).Start();
+        new GameObject("GameStart").AddComponent<GameStart>();
+        RunUntilIdle();
+    }
+
+    /// <summary>Connects the game to a new server stand-in for this account and loads its data.</summary>
+    public static GameServer.GameServer Serve(string accountJson)
+    {
+        Boot();
+        string path = Path.GetTempFileName();
+        File.WriteAllText(path, accountJson);
+        var server = new GameServer.GameServer(path);
+        server.Start("127.0.0.1", 0);
+        Singleton<GameObjectNetworkFrame>.Instance.Connect("127.0.0.1", server.Port);
+        Singleton<GameObjectNetworkFrame>.Instance.RequestMyPlayerData();
+        RunUntilIdle();
+        return server;
+    }
+
+    public static void RunUntilIdle()
+    {
+        EngineLoop.Frame();
+        for (int i = 0; i < 1000 && Singleton<GameObjectNetworkFrame>.Instance.HasPending; i++)
+        {
+            System.Threading.Thread.Sleep(2);
+            EngineLoop.Frame();
+        }
+    }
+}
