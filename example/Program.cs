@@ -3,7 +3,6 @@
 // commands from standard input (see README.md).
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 static class Program
@@ -16,6 +15,7 @@ static class Program
         var server = new GameServer.GameServer(account);
         server.Start();
 
+        Prefabs.Register();
         new GameObject("GameStart").AddComponent<GameStart>();
         RunUntilIdle();
 
@@ -39,6 +39,15 @@ static class Program
                     break;
                 case "resume":
                     EngineLoop.ApplicationPause(false);
+                    break;
+                case "open":
+                    Open(arg);
+                    break;
+                case "click":
+                    Click(arg);
+                    break;
+                case "back":
+                    UIPopupPanelManager.EventEscape();
                     break;
                 case "show":
                     Show();
@@ -69,10 +78,44 @@ static class Program
         }
     }
 
+    /// <summary>Opens a panel as the game does: PopupUI.GetPanel, then UIPopupPanelManager.PlayPopup.</summary>
+    static void Open(string name)
+    {
+        UIPopupPanel panel = Singleton<PopupUI>.Instance.GetPanel<UIPopupPanel>(name);
+        if (panel != null) UIPopupPanelManager.PlayPopup(panel);
+    }
+
+    /// <summary>Taps the named object (or path) of the top panel: its click listener gets it.</summary>
+    static void Click(string name)
+    {
+        UIPopupPanel top = UIPopupPanelManager.TopPanel;
+        Transform target = top == null ? null : top.transform.Find(name) ?? Find(top.transform, name);
+        UIEventListener listener = target == null ? null : target.GetComponent<UIEventListener>();
+        if (listener == null || listener.onClick == null || !target.gameObject.activeInHierarchy)
+            Console.WriteLine("nothing to click: " + name);
+        else if (Singleton<PopupUI>.Instance.IsTouchDefence)
+            Console.WriteLine("touch blocked (touch defence on)");
+        else
+            listener.onClick(target.gameObject);
+    }
+
+    static Transform Find(Transform t, string name)
+    {
+        foreach (Transform child in t)
+        {
+            if (child.name == name) return child;
+            Transform found = Find(child, name);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    /// <summary>Prints the top panel's active objects and label texts.</summary>
     static void Show()
     {
-        foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
-            Show(root, "");
+        UIPopupPanel top = UIPopupPanelManager.TopPanel;
+        if (top == null) Console.WriteLine("(no panel open)");
+        else Show(top.transform, "");
     }
 
     static void Show(Transform t, string indent)

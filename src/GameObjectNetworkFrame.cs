@@ -102,4 +102,18 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
     {
         Send(ProudNetInfo.C_TO_GS_NOTIFY_EXTEND_CHECK_PING_TIME, new { extend = extend });
     }
+
+    /// <summary>
+    /// Asks for the ranking periods; unless forced, the server answers RankProperty_Same when
+    /// nothing changed since it last sent them.
+    /// </summary>
+    public void RequestRankProperty(bool isForce)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_RANK_PROPERTY, new { isForce = isForce });
+    }
+
+    public void RequestRankRecord(TableHeader.Enum_RankingType type)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_RANK_RECORD, new { rankType = type.ToString() });
+    }
 }

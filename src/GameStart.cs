@@ -20,6 +20,7 @@ public class GameStart : MonoBehaviour
         frame.AddListener(new MessageListener(Singleton<UserManager>.Instance));
         frame.AddListener(new MessageListener(Singleton<GlobalData>.Instance));
         frame.AddListener(new MessageListener(Singleton<LibraManager>.Instance));
+        frame.AddListener(new MessageListener(Singleton<RankingManager>.Instance));
 
         JsonElement settings = JsonDocument.Parse(Resources.Load<TextAsset>("Settings").text).RootElement;
         if (frame.Connect(settings.GetProperty("ServerIP").GetString(), settings.GetProperty("ServerPort").GetInt32()))

@@ -40,4 +40,16 @@ public class GlobalData : Singleton<GlobalData>
             return null;
         return System.Text.Json.JsonSerializer.Deserialize<JSONSaga>(json, new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
     }
+
+    /// <summary>
+    /// The time left as the labels show it: "2d 03:04:05", or "03:04:05" under a day; a time
+    /// already past shows as zero.
+    /// </summary>
+    public string GetEndinTime(TimeSpan time)
+    {
+        if (time < TimeSpan.Zero)
+            time = TimeSpan.Zero;
+        string clock = string.Format("{0:00}:{1:00}:{2:00}", time.Hours, time.Minutes, time.Seconds);
+        return time.Days > 0 ? time.Days + "d " + clock : clock;
+    }
 }

@@ -104,7 +104,9 @@ public class PanelPopupRankingPoint : UINetPopupPanel
 	//==================================
 	void SetRanking()
 	{
-		if(m_list.Count == 0)
+		// The list is the ArcheryPoint rank data that OnUpdateItem draws.
+		List<RankUserItem> rankList = Singleton<RankingManager>.Instance.GetRankData(TableHeader.Enum_RankingType.ArcheryPoint);
+		if(rankList.Count == 0)
 		{
 			objEmpty.SetActive(true);
 			objList.SetActive(false);
@@ -115,17 +117,18 @@ public class PanelPopupRankingPoint : UINetPopupPanel
 			objList.SetActive(true);
 
 			wrapContent.onInitializeItem = OnUpdateItem;
-			wrapContent.ResetContents(m_list.Count);
-			wrapContent.ResetContents(m_list.Count);
+			wrapContent.ResetContents(rankList.Count);
+			wrapContent.ResetContents(rankList.Count);
 		}
 
 		int beforePeriodnumber = 0;
 		List<RankProperty> rankPropertyList = Singleton<RankingManager>.Instance.GetRankProperty();
 
-		// Keeps the entry with the highest period number, so its end date drives the countdown.
+		// Keeps the ArcheryPoint entry with the highest period number, so its end date drives the
+		// countdown.
 		for(int i = 0; i < rankPropertyList.Count; i++)
 		{
-			if(rankPropertyList[i].rankType == TableHeader.Enum_RankingType.Challenge)
+			if(rankPropertyList[i].rankType == TableHeader.Enum_RankingType.ArcheryPoint)
 			{
 				if(rankPropertyList[i].periodNumber > beforePeriodnumber)
 				{
@@ -178,7 +181,7 @@ public class PanelPopupRankingPoint : UINetPopupPanel
 		chip.Activate(rankList[index], index, bIsLocal);
 	}
 
-	[ProtocolMethod(RmiID.Rank_Properties, eMethodSequence.Third)]
+	[ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_RANK_PROPERTY, eMethodSequence.Third)]
 	void OnRankProperties(Pack_RankProperty packet)
 	{
 		if(packet.errCode == ErrCode.Success)
@@ -189,7 +192,7 @@ public class PanelPopupRankingPoint : UINetPopupPanel
 		}
 	}
 
-	[ProtocolMethod(RmiID.Rank_Records, eMethodSequence.Third)]
+	[ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_RANK_RECORD, eMethodSequence.Third)]
 	void OnRankRecords(Pack_RankRecord packet)
 	{
 		objLoading.SetActive(false);

@@ -17,4 +17,9 @@ public class UserManager : Singleton<UserManager>
         Debug.Log("UserManager: local user " + p.SessionID + " \"" + p.NickName + "\" level " + p.Level + ", chips " + p.Chip
             + ", cash " + p.Cash + ", stamina " + p.Stamina + ", items " + packet.items.Count);
     }
+
+    public bool IsLocalPlayer(long sessionID)
+    {
+        return LocalUser.playerData != null && LocalUser.playerData.SessionID == sessionID;
+    }
 }

@@ -6,5 +6,7 @@ namespace NetworkCommon
     public class RankUserItem
     {
         public long SessionID;
+        public string NickName;
+        public long Score;
     }
 }

@@ -12,6 +12,8 @@ namespace GameServer
 	{
 		public class Item { public int tableId; public int durable; }
 		public class PeriodReward { public int tableId; public string claimedAgo; }
+		public class RankUser { public long sessionId; public string nickname; public long score; }
+		public class Ranking { public string type; public int period; public string endsIn; public List<RankUser> users = new List<RankUser>(); }
 
 		public long sessionId;
 		public string nickname;
@@ -24,6 +26,7 @@ namespace GameServer
 		public int challengeHeartTestGroup;
 		public List<Item> items = new List<Item>();
 		public List<PeriodReward> periodRewards = new List<PeriodReward>();
+		public List<Ranking> rankings = new List<Ranking>();
 
 		public static Account Load(string path)
 		{

@@ -131,7 +131,7 @@ public class UIWrapContent : MonoBehaviour
 	{
 		if (!CacheScrollView()) return;
 		mChildren.Clear();
-		foreach (Transform t in transform) mChildren.Add(t);
+		foreach (Transform t in transform) if (t.gameObject.activeSelf) mChildren.Add(t);
 		for (int i = 0; i < mChildren.Count; i++)
 		{
 			mChildren[i].localPosition = mHorizontal ? new Vector3(i * itemSize, 0) : new Vector3(0, -i * itemSize);

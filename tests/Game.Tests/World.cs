@@ -14,6 +14,7 @@ static class World
         if (s_booted) return;
         s_booted = true;
         new GameServer.GameServer(Path.Combine(System.AppContext.BaseDirectory, "account.json")).Start();
+        Prefabs.Register();
         new GameObject("GameStart").AddComponent<GameStart>();
         RunUntilIdle();
     }

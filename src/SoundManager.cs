@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Plays the game's sound cues through its audio sources: one for effects, one for background
+/// music.
+/// </summary>
+public class SoundManager : MonoSingleton<SoundManager>
+{
+    AudioSource m_sourceSE;
+    AudioSource m_sourceBGM;
+    Dictionary<AttachedSoundData, AudioClip> m_clips = new Dictionary<AttachedSoundData, AudioClip>();
+
+    void Awake()
+    {
+        m_sourceSE = gameObject.AddComponent<AudioSource>();
+        m_sourceBGM = gameObject.AddComponent<AudioSource>();
+        m_sourceBGM.loop = true;
+    }
+
+    public AudioSource GetSourceBGM
+    {
+        get { return m_sourceBGM; }
+    }
+
+    /// <summary>
+    /// The cue's clip (the art is missing: a blank clip named after the cue).
+    /// </summary>
+    public AudioClip GetAudioClip(AttachedSoundData cue)
+    {
+        AudioClip clip;
+        if (!m_clips.TryGetValue(cue, out clip))
+        {
+            clip = new AudioClip();
+            clip.name = cue.ToString();
+            m_clips[cue] = clip;
+        }
+        return clip;
+    }
+
+    public void PlaySE(AttachedSoundData cue)
+    {
+        m_sourceSE.clip = GetAudioClip(cue);
+        m_sourceSE.Play();
+        Debug.Log("SoundManager: " + cue);
+    }
+
+    public void PlayBtnSE(GameObject btn = null)
+    {
+        PlaySE(AttachedSoundData.UI_BUTTON);
+    }
+}
