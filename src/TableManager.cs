@@ -11,6 +11,7 @@ public class TableManager : Singleton<TableManager>
         SettingLocalPush,
         RewardCenterKey,
         RewardCenter_New,
+        Store_New3,
     }
 
     static Type RowType(TableType type)

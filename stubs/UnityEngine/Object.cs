@@ -40,6 +40,17 @@ namespace UnityEngine
 			return null;
 		}
 
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in GameObject.s_all.ToArray())
+			{
+				if (!go.activeInHierarchy) continue;
+				Component c = go.GetComponent(type);
+				if (c != null) return c;
+			}
+			return null;
+		}
+
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			var found = new List<T>();
