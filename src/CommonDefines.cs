@@ -13,4 +13,9 @@ public class CommonDefines
     {
         None,
     }
+
+    public enum MessageType
+    {
+        OK,
+    }
 }

@@ -116,4 +116,25 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
     {
         Send(ProudNetInfo.C_TO_GS_REQ_RANK_RECORD, new { rankType = type.ToString() });
     }
+
+    /// <summary>
+    /// Claims a period reward (its RewardCenter row id).
+    /// </summary>
+    public void RequestRecvPeriodReward(int tableID)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_RECV_PERIOD_REWARD, new { tableID = tableID });
+    }
+
+    /// <summary>
+    /// Buys a store row with chips or cash; an in-app row comes with the store's receipt.
+    /// </summary>
+    public void RequestPurchaseItem(int storeID, string receipt, int purchaseKey)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_PURCHASE_ITEM, new { storeID = storeID, receipt = receipt, purchaseKey = purchaseKey });
+    }
+
+    public void ReqeustRoulette(TableHeader.Enum_RouletteType type)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_ROULETTE, new { rouletteType = type.ToString() });
+    }
 }

@@ -20,9 +20,9 @@ public class GameStart : MonoBehaviour
         new GameObject("LocalPushManager").AddComponent<LocalPushManager>();
         new GameObject("PlayGameManager").AddComponent<PlayGameManager>();
 
-        // The rows with a Google price are bought in the store; the others are paid in game money.
+        // The in-app rows are bought in the store; the others are paid in game money.
         InAppManager.Instance.Init(Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader_Store_New3>()
-            .Where(row => row.Value.IAPforGoogle > 0).Select(row => row.Value.ProductID).ToArray());
+            .Where(row => StaticUtil.IsIAP(row.Key)).Select(row => row.Value.ProductID).ToArray());
         InAppManager.Instance.QueryInventory(null);
 
         GameObjectNetworkFrame frame = Singleton<GameObjectNetworkFrame>.Instance;

@@ -675,10 +675,10 @@ public class PanelMinigameRoulette : UIPopupPanelAttach
 
     #region _NETWORK
 
-    [ProtocolMethod(NetworkCommon.RmiProtocol.RQ_REQUEST_ROULETTE, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.C_TO_GS_RES_ROULETTE, eMethodSequence.Third)]
     private void OnResultRoulette(Pack_ResultRoulette packet)
     {
-        if (packet.code == Enum_RouletteResult.SUCC)
+        if (packet.code == ErrCode.Success)
         {
             Singleton<HapticManager>.Instance.Play(HapticManager.Type.Impact_medium);
             MonoSingleton<SoundManager>.Instance.PlayClip(AttachedSoundData.UI_ROULETTE_START);
@@ -760,7 +760,7 @@ public class PanelMinigameRoulette : UIPopupPanelAttach
         Singleton<GameObjectNetworkFrame>.Instance.ReqeustRoulette(Enum_RouletteType.FreeRoulette);
     }
 
-    [ProtocolMethod(NetworkCommon.RmiProtocol.RQ_PURCHASE_ITEM, eMethodSequence.Fourth)]
+    [ProtocolMethod(ProudNetInfo.C_TO_GS_RES_PURCHASE_ITEM, eMethodSequence.Fourth)]
     private void OnPurchaseItemResult(Pack_PurchaseItems packet)
     {
         // Purchase results for other shop entries are ignored.
@@ -771,7 +771,7 @@ public class PanelMinigameRoulette : UIPopupPanelAttach
 
         // IAP purchases are skipped here because OnInAppConsume already requests the spin.
         // Handling them here as well would request it twice.
-        if (packet.errCode == Enum_Result.ACCEPT && NetworkCommon.StaticUtil.IsIAP(store_id) == false)
+        if (packet.errCode == ErrCode.Success && NetworkCommon.StaticUtil.IsIAP(store_id) == false)
         {
             RequestPremiumRoulette();
         }
@@ -794,10 +794,10 @@ public class PanelMinigameRoulette : UIPopupPanelAttach
         }
     }
 
-    [ProtocolMethod(NetworkCommon.RmiProtocol.RQ_RECEIVE_PERIOD_REWARD, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.C_TO_GS_RES_RECV_PERIOD_REWARD, eMethodSequence.Third)]
     private void OnPeriodRewardResult(Pack_PeriodResult packet)
     {
-        if (packet.errCode == Enum_Result.ACCEPT)
+        if (packet.errCode == ErrCode.Success)
         {
             TableHeader_RewardCenter_New table_rc_new = TableManager.GetData<TableHeader_RewardCenter_New>(TableManager.TableType.RewardCenter_New, packet.requestTableID);
 

@@ -35,7 +35,7 @@ public class PeriodRewardManager : Singleton<PeriodRewardManager>
         {
             if (item.TableID == center.ID)
             {
-                tick = item.LastUpdatedTime;
+                tick = item.LastUpdatedTime.Ticks;
                 return true;
             }
         }

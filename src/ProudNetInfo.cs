@@ -11,9 +11,15 @@ public static class ProudNetInfo
     public const RmiID C_TO_GS_NOTIFY_EXTEND_CHECK_PING_TIME    = (RmiID)1003;
     public const RmiID C_TO_GS_REQ_RANK_PROPERTY                = (RmiID)1004;
     public const RmiID C_TO_GS_REQ_RANK_RECORD                  = (RmiID)1005;
+    public const RmiID C_TO_GS_REQ_RECV_PERIOD_REWARD           = (RmiID)1006;
+    public const RmiID C_TO_GS_REQ_ROULETTE                     = (RmiID)1007;
+    public const RmiID C_TO_GS_REQ_PURCHASE_ITEM                = (RmiID)1008;
 
     public const RmiID GS_TO_C_ACK_MY_PLAYER_DATA               = (RmiID)2001;
     public const RmiID GS_TO_C_ACK_PERIOD_REWARD_LIST           = (RmiID)2002;
     public const RmiID GS_TO_C_ACK_RANK_PROPERTY                = (RmiID)2003;
     public const RmiID GS_TO_C_ACK_RANK_RECORD                  = (RmiID)2004;
+    public const RmiID C_TO_GS_RES_RECV_PERIOD_REWARD           = (RmiID)2005;
+    public const RmiID C_TO_GS_RES_ROULETTE                     = (RmiID)2006;
+    public const RmiID C_TO_GS_RES_PURCHASE_ITEM                = (RmiID)2007;
 }

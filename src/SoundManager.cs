@@ -9,6 +9,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 {
     AudioSource m_sourceSE;
     AudioSource m_sourceBGM;
+    AudioSource m_sourceEnv;
     Dictionary<AttachedSoundData, AudioClip> m_clips = new Dictionary<AttachedSoundData, AudioClip>();
 
     void Awake()
@@ -16,6 +17,8 @@ public class SoundManager : MonoSingleton<SoundManager>
         m_sourceSE = gameObject.AddComponent<AudioSource>();
         m_sourceBGM = gameObject.AddComponent<AudioSource>();
         m_sourceBGM.loop = true;
+        m_sourceEnv = gameObject.AddComponent<AudioSource>();
+        m_sourceEnv.loop = true;
     }
 
     public AudioSource GetSourceBGM
@@ -48,5 +51,32 @@ public class SoundManager : MonoSingleton<SoundManager>
     public void PlayBtnSE(GameObject btn = null)
     {
         PlaySE(AttachedSoundData.UI_BUTTON);
+    }
+
+    /// <summary>
+    /// Plays the cue's clip once over whatever effect is playing.
+    /// </summary>
+    public void PlayClip(AttachedSoundData cue)
+    {
+        m_sourceSE.PlayOneShot(GetAudioClip(cue));
+        Debug.Log("SoundManager: " + cue);
+    }
+
+    /// <summary>
+    /// Loops an ambience clip beside the background music.
+    /// </summary>
+    public void PlayEnvBGM(AudioClip clip)
+    {
+        m_sourceEnv.clip = clip;
+        m_sourceEnv.Play();
+        Debug.Log("SoundManager: ambience " + clip.name);
+    }
+
+    public void StopEnvBGM(AudioClip clip)
+    {
+        if (m_sourceEnv.clip != clip)
+            return;
+        m_sourceEnv.Stop();
+        m_sourceEnv.clip = null;
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using TableHeader;
 
 /// <summary>
 /// The game's tables by type: each TableType names its row class TableHeader_&lt;TableType&gt;.
@@ -11,7 +13,13 @@ public class TableManager : Singleton<TableManager>
         SettingLocalPush,
         RewardCenterKey,
         RewardCenter_New,
+        Roulette,
+        RoulettePannel,
+        Reward,
+        ItemBase,
         Store_New3,
+        HotdealEventSchedule,
+        Hotdeal_New3,
     }
 
     static Type RowType(TableType type)
@@ -39,5 +47,31 @@ public class TableManager : Singleton<TableManager>
     public static T GetData<T>(TableType type, string key) where T : class
     {
         return Singleton<TableDataManager>.Instance.Get<string, T>(key);
+    }
+
+    /// <summary>
+    /// An in-app row's price as the store formats it for the user (e.g. "$0.99").
+    /// </summary>
+    public static string GetIAPValue(TableHeader_Store_New3 row)
+    {
+        return InAppManager.Instance.GetStoreProductFormatedPrice(row.ProductID);
+    }
+
+    /// <summary>
+    /// The item an in-app product gives (its store row's item), or 0 for an unknown product.
+    /// </summary>
+    public int GetInAppItemID(string productId)
+    {
+        foreach (KeyValuePair<int, TableHeader_Store_New3> row in Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader_Store_New3>())
+        {
+            if (row.Value.ProductID == productId)
+                return row.Value.ItemTableID;
+        }
+        return 0;
+    }
+
+    public TableHeader_ItemBase GetItemData(int id)
+    {
+        return GetData<TableHeader_ItemBase>(TableType.ItemBase, id);
     }
 }

@@ -22,4 +22,18 @@ public class UserManager : Singleton<UserManager>
     {
         return LocalUser.playerData != null && LocalUser.playerData.SessionID == sessionID;
     }
+
+    /// <summary>
+    /// Whether the local user can buy the store row: an in-app row always (the store charges it),
+    /// otherwise while the user has the cash or chips it costs.
+    /// </summary>
+    public bool IsPurchasable(int storeId)
+    {
+        TableHeader.TableHeader_Store_New3 row = TableManager.GetData<TableHeader.TableHeader_Store_New3>(TableManager.TableType.Store_New3, storeId);
+        if (row == null)
+            return false;
+        if (StaticUtil.IsIAP(storeId))
+            return true;
+        return LocalUser.playerData.Cash >= row.Cash && LocalUser.playerData.Chip >= row.Chip;
+    }
 }

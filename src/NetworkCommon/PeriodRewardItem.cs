@@ -1,11 +1,11 @@
 namespace NetworkCommon
 {
     /// <summary>
-    /// A period reward and when the user last claimed it (ticks).
+    /// A period reward and when the user last claimed it (server time).
     /// </summary>
     public class PeriodRewardItem
     {
         public int TableID;
-        public long LastUpdatedTime;
+        public System.DateTime LastUpdatedTime;
     }
 }

@@ -24,6 +24,15 @@ namespace NetworkCommon
         }
 
         /// <summary>
+        /// True for a store row bought with real money through the app store (it has a Google price).
+        /// </summary>
+        public static bool IsIAP(int storeId)
+        {
+            TableHeader.TableHeader_Store_New3 row = TableManager.GetData<TableHeader.TableHeader_Store_New3>(TableManager.TableType.Store_New3, storeId);
+            return row != null && row.IAPforGoogle > 0;
+        }
+
+        /// <summary>
         /// Writes a packet (or a request's arguments) into a message of the given id, as JSON.
         /// </summary>
         public static Message Pack(RmiID id, object packet)

@@ -22,10 +22,15 @@ namespace GameServer
 		readonly List<RankProperty> m_rankProperties = new List<RankProperty>();
 		readonly Dictionary<TableHeader.Enum_RankingType, DateTime> m_rankRecordSent = new Dictionary<TableHeader.Enum_RankingType, DateTime>();
 		bool m_rankPropertiesSent;
+		readonly System.Random m_random = new System.Random();
+		static bool s_tablesLoaded;
 
 		public GameServer(string accountPath)
 		{
 			DateTime now = DateTime.UtcNow;
+			if (!s_tablesLoaded)
+				Singleton<TableManager>.Instance.LoadTables();
+			s_tablesLoaded = true;
 			m_account = Account.Load(accountPath);
 			m_player = new Player
 			{
@@ -35,7 +40,7 @@ namespace GameServer
 			foreach (Account.Item item in m_account.items)
 				m_items.Add(new GameItem { TableID = item.tableId, DurablePoint = item.durable });
 			foreach (Account.PeriodReward reward in m_account.periodRewards)
-				m_periodRewards.Add(new PeriodRewardItem { TableID = reward.tableId, LastUpdatedTime = Account.Ago(now, reward.claimedAgo) });
+				m_periodRewards.Add(new PeriodRewardItem { TableID = reward.tableId, LastUpdatedTime = new DateTime(Account.Ago(now, reward.claimedAgo)) });
 			foreach (Account.Ranking ranking in m_account.rankings)
 				m_rankProperties.Add(new RankProperty { rankType = RankType(ranking.type), periodNumber = ranking.period, endDateTicks = Account.Ago(now, "-" + ranking.endsIn) });
 			m_net.ReceivedMessageHandler = OnMessage;
@@ -73,7 +78,17 @@ namespace GameServer
 						SendRankProperty(hostId, true);
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_STAMINA:
+						RefillStamina();
 						SendPlayerData(hostId);
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_RECV_PERIOD_REWARD:
+						RecvPeriodReward(hostId, args.GetProperty("tableID").GetInt32());
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_ROULETTE:
+						Roulette(hostId, (TableHeader.Enum_RouletteType)Enum.Parse(typeof(TableHeader.Enum_RouletteType), args.GetProperty("rouletteType").GetString()));
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_PURCHASE_ITEM:
+						PurchaseItem(hostId, args.GetProperty("storeID").GetInt32());
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_RANK_PROPERTY:
 						SendRankProperty(hostId, args.GetProperty("isForce").GetBoolean());
@@ -100,6 +115,113 @@ namespace GameServer
 			});
 		}
 	
+		static T Row<T>(TableManager.TableType type, int id) where T : class { return TableManager.GetData<T>(type, id); }
+
+		/// <summary>Adds the stamina points refilled since StaminaTime, one a cycle, up to the max.</summary>
+		void RefillStamina()
+		{
+			int max = int.Parse(TableManager.GetData<TableHeader.TableHeader_CommonConfig>(TableManager.TableType.CommonConfig, "Stamina_Max").Value1);
+			TimeSpan cycle = StaticUtil.StringToTimeSpan(TableManager.GetData<TableHeader.TableHeader_CommonConfig>(TableManager.TableType.CommonConfig, "Stamina_Cycle_Time").Value1);
+			DateTime now = DateTime.UtcNow;
+			while (m_player.Stamina < max && m_player.StaminaTime + cycle <= now)
+			{
+				m_player.Stamina++;
+				m_player.StaminaTime += cycle;
+			}
+			if (m_player.Stamina >= max) m_player.StaminaTime = now;
+		}
+
+		/// <summary>Gives a Reward row: chips, cash, stamina and items ("id:count/id:count").</summary>
+		void Grant(int rewardId)
+		{
+			var reward = Row<TableHeader.TableHeader_Reward>(TableManager.TableType.Reward, rewardId);
+			if (reward == null) return;
+			m_player.Chip += reward.Chip;
+			m_player.Cash += reward.Cash;
+			m_player.Stamina += reward.Stamina;
+			if (string.IsNullOrEmpty(reward.ItemTableIDandCounts)) return;
+			foreach (string pair in reward.ItemTableIDandCounts.Split('/'))
+			{
+				string[] idAndCount = pair.Split(':');
+				AddItem(int.Parse(idAndCount[0]), int.Parse(idAndCount[1]));
+			}
+		}
+
+		void AddItem(int itemId, int count)
+		{
+			GameItem item = m_items.Find(i => i.TableID == itemId);
+			if (item == null) m_items.Add(item = new GameItem { TableID = itemId });
+			item.DurablePoint += count;
+		}
+
+		/// <summary>A period reward is granted once its RewardCenter row's PeriodTime has passed since the last claim.</summary>
+		void RecvPeriodReward(int hostId, int tableId)
+		{
+			var center = Row<TableHeader.TableHeader_RewardCenter_New>(TableManager.TableType.RewardCenter_New, tableId);
+			PeriodRewardItem claimed = m_periodRewards.Find(p => p.TableID == tableId);
+			DateTime now = DateTime.UtcNow;
+			var result = new Pack_PeriodResult { requestTableID = tableId, errCode = ErrCode.Success };
+			if (center == null)
+				result.errCode = ErrCode.Error;
+			else if (claimed != null && claimed.LastUpdatedTime + StaticUtil.StringToTimeSpan(center.PeriodTime) > now)
+				result.errCode = ErrCode.PeriodReward_Need_MoreTime;
+			else
+			{
+				if (claimed == null) m_periodRewards.Add(claimed = new PeriodRewardItem { TableID = tableId });
+				claimed.LastUpdatedTime = now;
+				Grant(center.RewardID);
+			}
+			SendPlayerData(hostId);
+			Send(hostId, ProudNetInfo.C_TO_GS_RES_RECV_PERIOD_REWARD, result);
+		}
+
+		/// <summary>Spends the wheel's ticket and draws a prize from its RoulettePannel rows by their weights.</summary>
+		void Roulette(int hostId, TableHeader.Enum_RouletteType type)
+		{
+			TableHeader.TableHeader_Roulette wheel = null;
+			foreach (var row in Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader.TableHeader_Roulette>())
+				if (row.Value.RouletteType == type) { wheel = row.Value; break; }
+			GameItem ticket = wheel == null ? null : m_items.Find(i => i.TableID == wheel.NeedItemID && i.DurablePoint > 0);
+			var result = new Pack_ResultRoulette { code = ErrCode.InsufficientCount };
+			if (ticket != null)
+			{
+				if (--ticket.DurablePoint == 0) m_items.Remove(ticket);
+				var panels = new List<TableHeader.TableHeader_RoulettePannel>();
+				foreach (string id in wheel.PannelIDs.Split('/'))
+					panels.Add(Row<TableHeader.TableHeader_RoulettePannel>(TableManager.TableType.RoulettePannel, int.Parse(id)));
+				int total = 0;
+				foreach (var p in panels) total += p.RewardProb;
+				int draw = m_random.Next(total);
+				foreach (var p in panels)
+				{
+					if ((draw -= p.RewardProb) >= 0) continue;
+					result = new Pack_ResultRoulette { code = ErrCode.Success, rewardId = p.RewardID };
+					Grant(p.RewardID);
+					break;
+				}
+			}
+			SendPlayerData(hostId);
+			Send(hostId, ProudNetInfo.C_TO_GS_RES_ROULETTE, result);
+		}
+
+		/// <summary>Buys a store row with chips or cash (refused when short); in-app rows are the app store's to charge.</summary>
+		void PurchaseItem(int hostId, int storeId)
+		{
+			var row = Row<TableHeader.TableHeader_Store_New3>(TableManager.TableType.Store_New3, storeId);
+			var result = new Pack_PurchaseItems { shopID = storeId, errCode = ErrCode.Success };
+			if (row == null || StaticUtil.IsIAP(storeId)) result.errCode = ErrCode.Receipt_Verify_NoData;
+			else if (m_player.Chip < row.Chip) result.errCode = ErrCode.InsufficientChip;
+			else if (m_player.Cash < row.Cash) result.errCode = ErrCode.InsufficientCash;
+			else
+			{
+				m_player.Chip -= row.Chip;
+				m_player.Cash -= row.Cash;
+				AddItem(row.ItemTableID, row.Amount);
+			}
+			SendPlayerData(hostId);
+			Send(hostId, ProudNetInfo.C_TO_GS_RES_PURCHASE_ITEM, result);
+		}
+
 		static string Name(RmiID id)
 		{
 			foreach (var field in typeof(ProudNetInfo).GetFields())

@@ -4,7 +4,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class AnimationClip : Object { }
+	public class AnimationClip : Object
+	{
+		internal readonly List<KeyValuePair<string, bool>> m_activeAtEnd = new List<KeyValuePair<string, bool>>();
+
+		/// <summary>
+		/// Stands in for the clip's curve on the active state (m_IsActive) of the object at the path
+		/// relative to the animated object ("" for itself), keyed at the clip's end.
+		/// </summary>
+		public void SetActiveAtEnd(string relativePath, bool active)
+		{
+			m_activeAtEnd.Add(new KeyValuePair<string, bool>(relativePath, active));
+		}
+	}
 
 	public class AnimationState
 	{
@@ -38,7 +50,27 @@ namespace UnityEngine
 		{
 			m_playing = name;
 			m_start = Time.time;
+			if (!s_playing.Contains(this)) s_playing.Add(this);
 			return true;
+		}
+
+		static readonly List<Animation> s_playing = new List<Animation>();
+
+		/// <summary>Applies the end keys of the clips that finished (the player loop calls it each frame).</summary>
+		internal static void Sample()
+		{
+			foreach (Animation anim in s_playing.ToArray())
+			{
+				if (anim.destroyed) { s_playing.Remove(anim); continue; }
+				if (anim.isPlaying) continue;
+				s_playing.Remove(anim);
+				if (anim.clip == null || anim.m_playing != anim.clip.name) continue;
+				foreach (KeyValuePair<string, bool> key in anim.clip.m_activeAtEnd)
+				{
+					Transform target = key.Key.Length == 0 ? anim.transform : anim.transform.Find(key.Key);
+					if (target != null) target.gameObject.SetActive(key.Value);
+				}
+			}
 		}
 
 		public void Stop() { m_playing = null; }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's MonoBehaviour and its player loop: the message methods
 // (Awake, OnEnable, Start, Update, OnDisable, OnDestroy, OnApplicationPause) found by reflection,
-// coroutines, Invoke, and simulated time advanced one frame per EngineLoop.Frame call.
+// coroutines, Invoke, animation end keys, and simulated time advanced one frame per EngineLoop.Frame call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -226,6 +226,7 @@ namespace UnityEngine
 				if (mb.m_started && mb.isActiveAndEnabled) mb.Call("Update");
 			foreach (MonoBehaviour mb in MonoBehaviour.s_live.ToArray())
 				if (!mb.destroyed) mb.StepCoroutines();
+			Animation.Sample();
 			foreach (Pending p in s_invokes.ToArray())
 			{
 				if (p.time > Time.time || !s_invokes.Remove(p)) continue;

@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// A message popup: its OK closes it, then runs the callback given with the message.
+/// </summary>
+public class PanelPopupMessage : UIPopupPanel
+{
+    [SerializeField] UILabel labelTitle = null;
+    [SerializeField] UILabel labelMessage = null;
+    [SerializeField] GameObject btnOK = null;
+
+    CommonDefines.MessageType m_type;
+    Action m_callback;
+
+    protected override void OnAwake()
+    {
+        base.OnAwake();
+        UIEventListener.Get(btnOK).onClick = OnClickBtn;
+    }
+
+    public void SetData(CommonDefines.MessageType type, string message)
+    {
+        SetData(type, string.Empty, message);
+    }
+
+    public void SetData(CommonDefines.MessageType type, string title, string message, Action callback = null)
+    {
+        m_type = type;
+        labelTitle.text = title;
+        labelMessage.text = message;
+        m_callback = callback;
+    }
+
+    void OnClickBtn(GameObject btn)
+    {
+        MonoSingleton<SoundManager>.Instance.PlayBtnSE(btn);
+        Action callback = m_callback;
+        m_callback = null;
+        Out();
+        if (callback != null)
+            callback();
+    }
+}
