@@ -33,6 +33,11 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
         get { return m_client.HasPending; }
     }
 
+    public bool IsConnected
+    {
+        get { return m_client.IsConnected; }
+    }
+
     public bool Connect(string ip, int port)
     {
         NetConnectionParam param = new NetConnectionParam();
@@ -136,5 +141,42 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
     public void ReqeustRoulette(TableHeader.Enum_RouletteType type)
     {
         Send(ProudNetInfo.C_TO_GS_REQ_ROULETTE, new { rouletteType = type.ToString() });
+    }
+
+    /// <summary>
+    /// Asks which server group the game runs in (the offerwall connects once it is known).
+    /// </summary>
+    public void RequestServerGroup()
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_GROUP_SERVER);
+    }
+
+    public void RequestNotifyClickOfferwall()
+    {
+        Send(ProudNetInfo.C_TO_GS_NOTIFY_CLICK_OFFERWALL);
+    }
+
+    /// <summary>
+    /// Claims the reward of the progressive video step watched (1-based).
+    /// </summary>
+    public void RequestRewardProgressiveVideoAD(int sequenceID)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_REWARD_PROGRESSIVEVIDEOAD, new { sequenceID = sequenceID });
+    }
+
+    /// <summary>
+    /// Asks for the progressive video chain again once its reset time has passed.
+    /// </summary>
+    public void NotifyRefreshProgressiveVideoADInfo()
+    {
+        Send(ProudNetInfo.C_TO_GS_NOTIFY_REFRESH_PROGRESSIVEVIDEOAD);
+    }
+
+    /// <summary>
+    /// Records the user's answer to the targeted-ad consent (1 no, 2 yes).
+    /// </summary>
+    public void RequestPrivacyPolicyUpdate(int privacyPolicy)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_PRIVACY_POLICY_UPDATE, new { privacyPolicy = privacyPolicy });
     }
 }

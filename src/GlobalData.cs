@@ -9,14 +9,76 @@ public class GlobalData : Singleton<GlobalData>
 {
     const string SAGA_DATA_KEY = "SagaData";
 
+    public enum ShowPolicyType
+    {
+        Offerwall,
+        Ad,
+    }
+
+    /// <summary>
+    /// The user's answer to the targeted-ad consent: 0 not asked yet, 1 no, 2 yes.
+    /// </summary>
+    public int privacy_policy;
+    /// <summary>
+    /// What asked for the consent, so it resumes once the answer is recorded.
+    /// </summary>
+    public ShowPolicyType show_policy_type;
+
     long m_serverTicks;
     float m_serverTimeReceivedAt;
+    int m_sequenceID;
+    long m_sequenceResetTicks;
 
     [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, eMethodSequence.First)]
     void OnMyPlayerData(Pack_MyPlayerData packet)
     {
         m_serverTicks = packet.serverTime;
         m_serverTimeReceivedAt = Time.time;
+        privacy_policy = packet.privacyPolicy;
+    }
+
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_NOTIFY_PROGRESSIVE_VIDEOAD_REFRESH, eMethodSequence.First)]
+    void OnProgressiveVideoADInfo(Pack_NotifyProgressiveVideoADInfo packet)
+    {
+        m_sequenceID = packet.SequenceID;
+        m_sequenceResetTicks = packet.ResetTime;
+    }
+
+    public bool IsNetPlay()
+    {
+        return Singleton<GameObjectNetworkFrame>.Instance.IsConnected;
+    }
+
+    /// <summary>
+    /// True while the user hasn't answered the targeted-ad consent.
+    /// </summary>
+    public bool ShowTargerAdPopup()
+    {
+        return privacy_policy == 0;
+    }
+
+    /// <summary>
+    /// The progressive video step to watch next (FyberManager.SequenceID; Five when all are watched).
+    /// </summary>
+    public int SequenceID()
+    {
+        return m_sequenceID;
+    }
+
+    public DateTime SequenceResetTime()
+    {
+        return new DateTime(m_sequenceResetTicks);
+    }
+
+    /// <summary>
+    /// A reward centre countdown: "03:59:59", hours counted past a day; a time already past shows
+    /// as zero.
+    /// </summary>
+    public string GetRewardCenterTime(TimeSpan time)
+    {
+        if (time < TimeSpan.Zero)
+            time = TimeSpan.Zero;
+        return string.Format("{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
     }
 
     /// <summary>

@@ -11,7 +11,13 @@ public class PeriodRewardManager : Singleton<PeriodRewardManager>
     public enum RewardType
     {
         FreeChip,
+        FreeChipVideo,
         FreeRoulette,
+        Video,
+        SuccessiveVideo,
+        VideoAd_FreeClassic,
+        VideoAd_FreeRush,
+        VideoAd_FreeBingo,
     }
 
     static TableHeader_RewardCenter_New GetRewardCenter(RewardType type)

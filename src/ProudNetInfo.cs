@@ -14,6 +14,11 @@ public static class ProudNetInfo
     public const RmiID C_TO_GS_REQ_RECV_PERIOD_REWARD           = (RmiID)1006;
     public const RmiID C_TO_GS_REQ_ROULETTE                     = (RmiID)1007;
     public const RmiID C_TO_GS_REQ_PURCHASE_ITEM                = (RmiID)1008;
+    public const RmiID C_TO_GS_REQ_GROUP_SERVER                 = (RmiID)1009;
+    public const RmiID C_TO_GS_NOTIFY_CLICK_OFFERWALL           = (RmiID)1010;
+    public const RmiID C_TO_GS_REQ_REWARD_PROGRESSIVEVIDEOAD    = (RmiID)1011;
+    public const RmiID C_TO_GS_NOTIFY_REFRESH_PROGRESSIVEVIDEOAD = (RmiID)1012;
+    public const RmiID C_TO_GS_REQ_PRIVACY_POLICY_UPDATE        = (RmiID)1013;
 
     public const RmiID GS_TO_C_ACK_MY_PLAYER_DATA               = (RmiID)2001;
     public const RmiID GS_TO_C_ACK_PERIOD_REWARD_LIST           = (RmiID)2002;
@@ -22,4 +27,8 @@ public static class ProudNetInfo
     public const RmiID C_TO_GS_RES_RECV_PERIOD_REWARD           = (RmiID)2005;
     public const RmiID C_TO_GS_RES_ROULETTE                     = (RmiID)2006;
     public const RmiID C_TO_GS_RES_PURCHASE_ITEM                = (RmiID)2007;
+    public const RmiID GS_TO_C_ACK_GROUP_SERVER                 = (RmiID)2008;
+    public const RmiID GS_RES_REWARD_PROGRESSIVEVIDEOAD         = (RmiID)2009;
+    public const RmiID GS_TO_C_NOTIFY_PROGRESSIVE_VIDEOAD_REFRESH = (RmiID)2010;
+    public const RmiID C_TO_GS_RES_PRIVACY_POLICY_UPDATE        = (RmiID)2011;
 }

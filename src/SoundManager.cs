@@ -79,4 +79,21 @@ public class SoundManager : MonoSingleton<SoundManager>
         m_sourceEnv.Stop();
         m_sourceEnv.clip = null;
     }
+
+    /// <summary>
+    /// Loops the cue as background music (volume 0 to 1).
+    /// </summary>
+    public void PlayBGM(AttachedSoundData cue, int volume)
+    {
+        m_sourceBGM.clip = GetAudioClip(cue);
+        m_sourceBGM.volume = volume;
+        m_sourceBGM.Play();
+        Debug.Log("SoundManager: music " + cue);
+    }
+
+    public void StopBGM()
+    {
+        m_sourceBGM.Stop();
+        Debug.Log("SoundManager: music stopped");
+    }
 }

@@ -20,6 +20,7 @@ public class TableManager : Singleton<TableManager>
         Store_New3,
         HotdealEventSchedule,
         Hotdeal_New3,
+        ProgressiveVideoAds,
     }
 
     static Type RowType(TableType type)

@@ -24,6 +24,9 @@ namespace GameServer
 		public int stamina;
 		public string staminaAgo = "00:00:00";
 		public int challengeHeartTestGroup;
+		public int privacyPolicy;
+		public int progressiveVideoStep;
+		public string progressiveVideoResetIn = "12:00:00";
 		public List<Item> items = new List<Item>();
 		public List<PeriodReward> periodRewards = new List<PeriodReward>();
 		public List<Ranking> rankings = new List<Ranking>();

@@ -22,6 +22,8 @@ namespace GameServer
 		readonly List<RankProperty> m_rankProperties = new List<RankProperty>();
 		readonly Dictionary<TableHeader.Enum_RankingType, DateTime> m_rankRecordSent = new Dictionary<TableHeader.Enum_RankingType, DateTime>();
 		bool m_rankPropertiesSent;
+		int m_videoStep;
+		DateTime m_videoReset;
 		readonly System.Random m_random = new System.Random();
 		static bool s_tablesLoaded;
 
@@ -43,6 +45,8 @@ namespace GameServer
 				m_periodRewards.Add(new PeriodRewardItem { TableID = reward.tableId, LastUpdatedTime = new DateTime(Account.Ago(now, reward.claimedAgo)) });
 			foreach (Account.Ranking ranking in m_account.rankings)
 				m_rankProperties.Add(new RankProperty { rankType = RankType(ranking.type), periodNumber = ranking.period, endDateTicks = Account.Ago(now, "-" + ranking.endsIn) });
+			m_videoStep = m_account.progressiveVideoStep;
+			m_videoReset = new DateTime(Account.Ago(now, "-" + m_account.progressiveVideoResetIn));
 			m_net.ReceivedMessageHandler = OnMessage;
 		}
 
@@ -76,6 +80,7 @@ namespace GameServer
 					case ProudNetInfo.C_TO_GS_REQ_MY_PLAYER_DATA:
 						SendPlayerData(hostId);
 						SendRankProperty(hostId, true);
+						SendVideoInfo(hostId);
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_STAMINA:
 						RefillStamina();
@@ -96,6 +101,22 @@ namespace GameServer
 					case ProudNetInfo.C_TO_GS_REQ_RANK_RECORD:
 						SendRankRecord(hostId, RankType(args.GetProperty("rankType").GetString()));
 						break;
+					case ProudNetInfo.C_TO_GS_REQ_GROUP_SERVER:
+						Send(hostId, ProudNetInfo.GS_TO_C_ACK_GROUP_SERVER, new Pack_String { value = "local" });
+						break;
+					case ProudNetInfo.C_TO_GS_NOTIFY_CLICK_OFFERWALL:
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_PRIVACY_POLICY_UPDATE:
+						m_account.privacyPolicy = args.GetProperty("privacyPolicy").GetInt32();
+						Send(hostId, ProudNetInfo.C_TO_GS_RES_PRIVACY_POLICY_UPDATE, new Pack_PrivacyPolicyUpdateResult { code = ErrCode.Success });
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_REWARD_PROGRESSIVEVIDEOAD:
+						RewardProgressiveVideo(hostId, args.GetProperty("sequenceID").GetInt32());
+						break;
+					case ProudNetInfo.C_TO_GS_NOTIFY_REFRESH_PROGRESSIVEVIDEOAD:
+						ResetVideoChainWhenDue();
+						SendVideoInfo(hostId);
+						break;
 					case ProudNetInfo.C_TO_GS_NOTIFY_EXTEND_CHECK_PING_TIME:
 						Console.WriteLine("GameServer: ping wait " + (args.GetProperty("extend").GetBoolean() ? "extended" : "normal"));
 						break;
@@ -112,6 +133,7 @@ namespace GameServer
 			Send(hostId, ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, new Pack_MyPlayerData
 			{
 				player = m_player, items = m_items, serverTime = DateTime.UtcNow.Ticks, challengeHeartTestGroup = m_account.challengeHeartTestGroup,
+				privacyPolicy = m_account.privacyPolicy,
 			});
 		}
 	
@@ -220,6 +242,38 @@ namespace GameServer
 			}
 			SendPlayerData(hostId);
 			Send(hostId, ProudNetInfo.C_TO_GS_RES_PURCHASE_ITEM, result);
+		}
+
+		void SendVideoInfo(int hostId)
+		{
+			Send(hostId, ProudNetInfo.GS_TO_C_NOTIFY_PROGRESSIVE_VIDEOAD_REFRESH, new Pack_NotifyProgressiveVideoADInfo { SequenceID = m_videoStep, ResetTime = m_videoReset.Ticks });
+		}
+
+		/// <summary>Once its reset time has passed, the chain starts again at step one, until a day later.</summary>
+		bool ResetVideoChainWhenDue()
+		{
+			if (DateTime.UtcNow < m_videoReset) return false;
+			m_videoStep = 0;
+			while (m_videoReset <= DateTime.UtcNow) m_videoReset = m_videoReset.AddDays(1);
+			return true;
+		}
+
+		/// <summary>The steps are watched in order (1-based): a wrong step, a chain reset since, or a chain already watched are refused.</summary>
+		void RewardProgressiveVideo(int hostId, int sequenceID)
+		{
+			var result = new Pack_RewardProgressiveVideoADResult { Code = ErrCode.Success };
+			if (ResetVideoChainWhenDue()) result.Code = ErrCode.ProgressiveVideoAD_Error_Reset_SequenceID;
+			else if (m_videoStep >= 4) result.Code = ErrCode.ProgressiveVideoAD_Error_Aleady_Play_All_VideoAD;
+			else if (sequenceID != m_videoStep + 1) result.Code = ErrCode.ProgressiveVideoAD_Error_Invalid_SequenceID;
+			else
+			{
+				Grant(Row<TableHeader.TableHeader_ProgressiveVideoAds>(TableManager.TableType.ProgressiveVideoAds, sequenceID).RewardID);
+				m_videoStep++;
+			}
+			result.SequenceID = m_videoStep;
+			SendPlayerData(hostId);
+			SendVideoInfo(hostId);
+			Send(hostId, ProudNetInfo.GS_RES_REWARD_PROGRESSIVEVIDEOAD, result);
 		}
 
 		static string Name(RmiID id)

@@ -1,0 +1,7 @@
+namespace NetworkCommon
+{
+    public class Pack_PrivacyPolicyUpdateResult : Packable
+    {
+        public ErrCode code;
+    }
+}

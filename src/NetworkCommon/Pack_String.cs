@@ -1,0 +1,7 @@
+namespace NetworkCommon
+{
+    public class Pack_String : Packable
+    {
+        public string value;
+    }
+}
