@@ -1,5 +1,5 @@
 // Part of the game server stand-in: the one account it serves, read from a JSON file. Times are
-// written as how long ago they were ([d.]hh:mm:ss) and kept as server ticks.
+// written as how long ago they were, or how long from now ([d.]hh:mm:ss), and kept as server time.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +39,12 @@ namespace GameServer
 		internal static long Ago(DateTime now, string ago)
 		{
 			return (now - StaticUtil.StringToTimeSpan(ago)).Ticks;
+		}
+
+		/// <summary>A time given as how long from now ([-][d.]hh:mm:ss; negative for the past).</summary>
+		internal static DateTime In(DateTime now, string span)
+		{
+			return now + StaticUtil.StringToTimeSpan(span);
 		}
 	}
 }

@@ -44,9 +44,9 @@ namespace GameServer
 			foreach (Account.PeriodReward reward in m_account.periodRewards)
 				m_periodRewards.Add(new PeriodRewardItem { TableID = reward.tableId, LastUpdatedTime = new DateTime(Account.Ago(now, reward.claimedAgo)) });
 			foreach (Account.Ranking ranking in m_account.rankings)
-				m_rankProperties.Add(new RankProperty { rankType = RankType(ranking.type), periodNumber = ranking.period, endDateTicks = Account.Ago(now, "-" + ranking.endsIn) });
+				m_rankProperties.Add(new RankProperty { rankType = RankType(ranking.type), periodNumber = ranking.period, endDateTicks = Account.In(now, ranking.endsIn).Ticks });
 			m_videoStep = m_account.progressiveVideoStep;
-			m_videoReset = new DateTime(Account.Ago(now, "-" + m_account.progressiveVideoResetIn));
+			m_videoReset = Account.In(now, m_account.progressiveVideoResetIn);
 			m_net.ReceivedMessageHandler = OnMessage;
 		}
 
@@ -272,7 +272,8 @@ namespace GameServer
 			}
 			result.SequenceID = m_videoStep;
 			SendPlayerData(hostId);
-			SendVideoInfo(hostId);
+			// The client learns of a reset chain through its refresh notice, not with the error.
+			if (result.Code == ErrCode.Success) SendVideoInfo(hostId);
 			Send(hostId, ProudNetInfo.GS_RES_REWARD_PROGRESSIVEVIDEOAD, result);
 		}
 
