@@ -31,8 +31,7 @@ public class FyberManager
             }
             else if (completed)
             {
-                TableHeader.TableHeader_RewardCenterKey key = TableManager.GetData<TableHeader.TableHeader_RewardCenterKey>(TableManager.TableType.RewardCenterKey, type.ToString());
-                Singleton<GameObjectNetworkFrame>.Instance.RequestRecvPeriodReward(key.RewardCenterID);
+                Singleton<GameObjectNetworkFrame>.Instance.RequestRecvPeriodReward(PeriodRewardManager.GetRewardCenter(type).ID);
             }
         });
     }

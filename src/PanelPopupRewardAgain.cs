@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TableHeader;
 using UnityEngine;
 
 /// <summary>
@@ -24,9 +23,7 @@ public class PanelPopupRewardAgain : UIPopupPanel
     public void SetData(PeriodRewardManager.RewardType type)
     {
         m_type = type;
-        TableHeader_RewardCenterKey key = TableManager.GetData<TableHeader_RewardCenterKey>(TableManager.TableType.RewardCenterKey, type.ToString());
-        TableHeader_RewardCenter_New center = TableManager.GetData<TableHeader_RewardCenter_New>(TableManager.TableType.RewardCenter_New, key.RewardCenterID);
-        labelReward.text = UIObjectRouletteReward.GetRewardText(center.RewardID);
+        labelReward.text = UIObjectRouletteReward.GetRewardText(PeriodRewardManager.GetRewardCenter(type).RewardID);
         btnAgain.SetActive(Singleton<PeriodRewardManager>.Instance.IsAvailable(type));
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using I2.Loc;
-using TableHeader;
 using UnityEngine;
 
 /// <summary>
@@ -23,9 +22,7 @@ public class PanelPopupRewardType : UIPopupPanel
     protected override void OnIn(bool isFirstCall)
     {
         base.OnIn(isFirstCall);
-        TableHeader_RewardCenterKey key = TableManager.GetData<TableHeader_RewardCenterKey>(TableManager.TableType.RewardCenterKey, PeriodRewardManager.RewardType.FreeChipVideo.ToString());
-        TableHeader_RewardCenter_New center = TableManager.GetData<TableHeader_RewardCenter_New>(TableManager.TableType.RewardCenter_New, key.RewardCenterID);
-        labelReward.text = UIObjectRouletteReward.GetRewardText(center.RewardID);
+        labelReward.text = UIObjectRouletteReward.GetRewardText(PeriodRewardManager.GetRewardCenter(PeriodRewardManager.RewardType.FreeChipVideo).RewardID);
     }
 
     void OnClickBtn(GameObject btn)

@@ -20,7 +20,10 @@ public class PeriodRewardManager : Singleton<PeriodRewardManager>
         VideoAd_FreeBingo,
     }
 
-    static TableHeader_RewardCenter_New GetRewardCenter(RewardType type)
+    /// <summary>
+    /// The reward type's RewardCenter row (the RewardCenterKey table is keyed by the type's name).
+    /// </summary>
+    public static TableHeader_RewardCenter_New GetRewardCenter(RewardType type)
     {
         TableHeader_RewardCenterKey key = TableManager.GetData<TableHeader_RewardCenterKey>(TableManager.TableType.RewardCenterKey, type.ToString());
         if (key == null)
