@@ -1,0 +1,1 @@
+public class PanelPopupRewardCenterOfferwall2 : UIPopupPanelAttach {}
