@@ -18,4 +18,17 @@ public class CommonDefines
     {
         OK,
     }
+
+    public enum GameMode
+    {
+        PvP_Match,
+        PvP_ShootingRace,
+        PvP_Bingo,
+    }
+
+    public enum Phase
+    {
+        MainMenu,
+        PvPMatcting,
+    }
 }

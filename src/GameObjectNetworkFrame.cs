@@ -179,4 +179,17 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
     {
         Send(ProudNetInfo.C_TO_GS_REQ_PRIVACY_POLICY_UPDATE, new { privacyPolicy = privacyPolicy });
     }
+
+    /// <summary>
+    /// Asks how many users are matching on each stage.
+    /// </summary>
+    public void RequestPvPUserCount(bool isForce)
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_PVP_USER_COUNT, new { isForce = isForce });
+    }
+
+    public void RequestRecvFirstPurchaseReward()
+    {
+        Send(ProudNetInfo.C_TO_GS_REQ_RECV_FIRST_PURCHASE_REWARD);
+    }
 }

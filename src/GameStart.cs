@@ -19,6 +19,7 @@ public class GameStart : MonoBehaviour
 
         new GameObject("LocalPushManager").AddComponent<LocalPushManager>();
         new GameObject("PlayGameManager").AddComponent<PlayGameManager>();
+        new GameObject("PhaseManager").AddComponent<PhaseManager>();
 
         // The in-app rows are bought in the store; the others are paid in game money.
         InAppManager.Instance.Init(Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader_Store_New3>()

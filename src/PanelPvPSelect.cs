@@ -630,7 +630,7 @@ public class PanelPvPSelect : UIPopupPanelAttach
             Singleton<GlobalData>.Instance.entry_fee = entry_fee;
             Singleton<GlobalData>.Instance.selected_pvp_id = stage_id;
 
-            // Release the manual touch block set when a rewarded video finished, before leaving
+            // Release the manual touch block set when a rewarded video completed, before leaving
             // for matchmaking.
             Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
             VolatileMonoSingleton<PhaseManager>.Instance_noneCreate.ChangePhase(CommonDefines.Phase.PvPMatcting);
@@ -852,7 +852,7 @@ public class PanelPvPSelect : UIPopupPanelAttach
             {
                 audioSrc.volume = 1.0f;
             }
-            Singleton<PopupUI>.Instance.PlayTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
+            Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
         }
     }
 
@@ -910,7 +910,7 @@ public class PanelPvPSelect : UIPopupPanelAttach
 
 
 
-    [ProtocolMethod(RpcId.ReqMyPlayerDataResult, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, eMethodSequence.Third)]
     void OnLocalPlayerData()
     {
         GetAttachedScript<UIObjectProfile>("ItemBarMain").SetData(Singleton<UserManager>.Instance.LocalUser);
@@ -919,46 +919,46 @@ public class PanelPvPSelect : UIPopupPanelAttach
         scriptConstraintLevel.ExecuteConstraint(level);
     }
 
-    [ProtocolMethod(RpcId.ReqRankProperty, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_RANK_PROPERTY, eMethodSequence.Third)]
     void OnRankProperties(Pack_RankProperty packet)
     {
         Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.PACKET);
 
-        if (packet.errCode == Enum_ErrorCode.ER_SUCCESS)
+        if (packet.errCode == ErrCode.Success)
         {
             UpdateChallengeRecord();
             SetMDate();
         }
     }
 
-    [ProtocolMethod(RpcId.ReqGiftInfoList, eMethodSequence.Second)]
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_GIFT_LIST, eMethodSequence.Second)]
     void OnRewardGiftInfos(Pack_Gift packet)
     {
         GetAttachedScript<UIObjectMenu>("ItemBarBottom").SetGiftboxBadge();
     }
 
-    [ProtocolMethod(RpcId.ReqUserSocialGiftInfo, eMethodSequence.Second)]
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_ACK_USER_SOCIAL_GIFT_INFO, eMethodSequence.Second)]
     void OnUserSocialGiftInfo(Pack_UserSocialGiftInfo packet)
     {
         GetAttachedScript<UIObjectMenu>("ItemBarBottom").SetGiftboxBadge();
     }
 
-    [ProtocolMethod(RpcId.ReqFirstPurchaseRewardGrantState, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.GS_TO_C_NOTIFY_FIRST_PURCHASE_REWARD_STATE, eMethodSequence.Third)]
     void OnNotifyFirstPurchaseReward(Pack_Bool packet)
     {
         CheckUpMenuState();
     }
 
-    [ProtocolMethod(RpcId.ReqRecvFirstPurchaseReward, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.C_TO_GS_RES_RECV_FIRST_PURCHASE_REWARD, eMethodSequence.Third)]
     void OnRequestRecieveFirstPurchaseReward(Pack_RecvFirstPurchaseRewardResult packet)
     {
         CheckUpMenuState();
     }
 
-    [ProtocolMethod(RpcId.PrivacyPolicyUpdateResult, eMethodSequence.Third)]
+    [ProtocolMethod(ProudNetInfo.C_TO_GS_RES_PRIVACY_POLICY_UPDATE, eMethodSequence.Third)]
     void OnPrivacyPolicyUpdateResult(Pack_PrivacyPolicyUpdateResult packet)
     {
-        if(packet.code == Enum_ErrorCode.ER_SUCCESS && Singleton<GlobalData>.Instance.show_policy_type == GlobalData.ShowPolicyType.Ad)
+        if(packet.code == ErrCode.Success && Singleton<GlobalData>.Instance.show_policy_type == GlobalData.ShowPolicyType.Ad)
         {
             if(Singleton<GlobalData>.Instance.privacy_policy == 2)
             {

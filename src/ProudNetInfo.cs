@@ -19,6 +19,8 @@ public static class ProudNetInfo
     public const RmiID C_TO_GS_REQ_REWARD_PROGRESSIVEVIDEOAD    = (RmiID)1011;
     public const RmiID C_TO_GS_NOTIFY_REFRESH_PROGRESSIVEVIDEOAD = (RmiID)1012;
     public const RmiID C_TO_GS_REQ_PRIVACY_POLICY_UPDATE        = (RmiID)1013;
+    public const RmiID C_TO_GS_REQ_PVP_USER_COUNT               = (RmiID)1014;
+    public const RmiID C_TO_GS_REQ_RECV_FIRST_PURCHASE_REWARD   = (RmiID)1015;
 
     public const RmiID GS_TO_C_ACK_MY_PLAYER_DATA               = (RmiID)2001;
     public const RmiID GS_TO_C_ACK_PERIOD_REWARD_LIST           = (RmiID)2002;
@@ -31,4 +33,9 @@ public static class ProudNetInfo
     public const RmiID GS_RES_REWARD_PROGRESSIVEVIDEOAD         = (RmiID)2009;
     public const RmiID GS_TO_C_NOTIFY_PROGRESSIVE_VIDEOAD_REFRESH = (RmiID)2010;
     public const RmiID C_TO_GS_RES_PRIVACY_POLICY_UPDATE        = (RmiID)2011;
+    public const RmiID GS_TO_C_ACK_PVP_USER_COUNT               = (RmiID)2012;
+    public const RmiID GS_TO_C_ACK_GIFT_LIST                    = (RmiID)2013;
+    public const RmiID GS_TO_C_ACK_USER_SOCIAL_GIFT_INFO        = (RmiID)2014;
+    public const RmiID GS_TO_C_NOTIFY_FIRST_PURCHASE_REWARD_STATE = (RmiID)2015;
+    public const RmiID C_TO_GS_RES_RECV_FIRST_PURCHASE_REWARD   = (RmiID)2016;
 }

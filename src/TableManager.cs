@@ -21,6 +21,11 @@ public class TableManager : Singleton<TableManager>
         HotdealEventSchedule,
         Hotdeal_New3,
         ProgressiveVideoAds,
+        PvPStageInfo_New3,
+        RandomStageData,
+        BingoStageData,
+        FieldData,
+        PvPStageDisplayData,
     }
 
     static Type RowType(TableType type)
@@ -75,4 +80,52 @@ public class TableManager : Singleton<TableManager>
     {
         return GetData<TableHeader_ItemBase>(TableType.ItemBase, id);
     }
+
+    /// <summary>
+    /// A CommonConfig value as T (a bool is written 1 or 0); default(T) when the row is missing.
+    /// </summary>
+    public T GetConfigValue<T>(string key)
+    {
+        TableHeader_CommonConfig row = GetData<TableHeader_CommonConfig>(TableType.CommonConfig, key);
+        if (row == null)
+            return default(T);
+        if (typeof(T) == typeof(bool))
+            return (T)(object)(row.Value1.Trim() == "1" || row.Value1.Trim().ToLowerInvariant() == "true");
+        return (T)Convert.ChangeType(row.Value1, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    public static bool IsRandomStage(int id)
+    {
+        return GetData<TableHeader_RandomStageData>(TableType.RandomStageData, id) != null;
+    }
+
+    public static bool IsBingoStage(int id)
+    {
+        return GetData<TableHeader_BingoStageData>(TableType.BingoStageData, id) != null;
+    }
+
+    public static string GetRandomStageExposureID(TableHeader_RandomStageData row)
+    {
+        return row.ExposureRule;
+    }
+
+    public static string GetBingoStageExposureID(TableHeader_BingoStageData row)
+    {
+        return row.ExposureRule;
+    }
+
+    /// <summary>
+    /// The chips the winner takes: the two players' entry fees (the rent fee is spent).
+    /// </summary>
+    public static int GetRewardChip(TableHeader_PvPStageInfo_New3 row) { return row.EntryFee * 2; }
+    public static int GetRewardChip(TableHeader_RandomStageData row) { return row.EntryFee * 2; }
+    public static int GetRewardChip(TableHeader_BingoStageData row) { return row.EntryFee * 2; }
+
+    public static int GetRentFee(TableHeader_PvPStageInfo_New3 row) { return row.RentFee; }
+    public static int GetRentFee(TableHeader_RandomStageData row) { return row.RentFee; }
+    public static int GetRentFee(TableHeader_BingoStageData row) { return row.RentFee; }
+
+    public static int GetEntryFee(TableHeader_PvPStageInfo_New3 row) { return row.EntryFee; }
+    public static int GetEntryFee(TableHeader_RandomStageData row) { return row.EntryFee; }
+    public static int GetEntryFee(TableHeader_BingoStageData row) { return row.EntryFee; }
 }

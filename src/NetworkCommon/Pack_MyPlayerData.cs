@@ -4,8 +4,8 @@ namespace NetworkCommon
 {
     /// <summary>
     /// The local player's data: the account, its items, the server's clock (ticks), the A/B test
-    /// groups the server put the player in, and the user's answer to the targeted-ad consent (0 not
-    /// asked yet, 1 no, 2 yes).
+    /// groups the server put the player in, the user's answer to the targeted-ad consent (0 not
+    /// asked yet, 1 no, 2 yes) and the total the user has paid in in-app purchases.
     /// </summary>
     public class Pack_MyPlayerData : Packable
     {
@@ -14,5 +14,6 @@ namespace NetworkCommon
         public long serverTime;
         public int challengeHeartTestGroup;
         public int privacyPolicy;
+        public double purchaseAmount;
     }
 }

@@ -1,0 +1,7 @@
+namespace NetworkCommon
+{
+    public class Pack_Bool : Packable
+    {
+        public bool value;
+    }
+}
