@@ -52,6 +52,12 @@ static class Program
                 case "show":
                     Show();
                     break;
+                case "notify":
+                    // The pushed message arrives on the network's own time: wait until it is there.
+                    if (server.Notify(arg))
+                        for (int i = 0; i < 500 && !Singleton<GameObjectNetworkFrame>.Instance.HasPending; i++)
+                            System.Threading.Thread.Sleep(2);
+                    break;
                 case "quit":
                     EngineLoop.Quit();
                     server.Stop();

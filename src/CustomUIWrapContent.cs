@@ -66,9 +66,10 @@ public class CustomUIWrapContent : UIWrapContent
         if (index < 0 || index >= count || center == null)
             return;
         Vector3 step = mHorizontal ? new Vector3(-itemSize, 0, 0) : new Vector3(0, itemSize, 0);
-        for (int i = Convert.ToInt32(center.name); i < index; i++)
+        int current = Convert.ToInt32(center.name);
+        for (; current < index; current++)
             mScroll.MoveRelative(step);
-        for (int i = Convert.ToInt32(center.name); i > index; i--)
+        for (; current > index; current--)
             mScroll.MoveRelative(step * -1f);
         center = GetCenterItem();
         if (center.name == index.ToString() && GetComponent<UICenterOnChild>() != null)

@@ -27,6 +27,10 @@ namespace GameServer
 		public int privacyPolicy;
 		public int progressiveVideoStep;
 		public string progressiveVideoResetIn = "12:00:00";
+		public double purchaseAmount;
+		public bool firstPurchaseRewardReceived;
+		public List<int> gifts = new List<int>();
+		public int socialGifts;
 		public List<Item> items = new List<Item>();
 		public List<PeriodReward> periodRewards = new List<PeriodReward>();
 		public List<Ranking> rankings = new List<Ranking>();

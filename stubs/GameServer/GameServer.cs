@@ -4,6 +4,7 @@
 // its state in memory for the run; its clock is this machine's (UTC).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 using Nettention.Proud;
 using NetworkCommon;
@@ -81,6 +82,15 @@ namespace GameServer
 						SendPlayerData(hostId);
 						SendRankProperty(hostId, true);
 						SendVideoInfo(hostId);
+						SendGifts(hostId);
+						Send(hostId, ProudNetInfo.GS_TO_C_NOTIFY_FIRST_PURCHASE_REWARD_STATE, new Pack_Bool { value = FirstPurchaseRewardWaiting });
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_PVP_USER_COUNT:
+						// Only this account plays on the stand-in: nobody else is matching.
+						Send(hostId, ProudNetInfo.GS_TO_C_ACK_PVP_USER_COUNT, new Pack_MatchUserCount());
+						break;
+					case ProudNetInfo.C_TO_GS_REQ_RECV_FIRST_PURCHASE_REWARD:
+						RecvFirstPurchaseReward(hostId);
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_STAMINA:
 						RefillStamina();
@@ -130,13 +140,88 @@ namespace GameServer
 		void SendPlayerData(int hostId)
 		{
 			Send(hostId, ProudNetInfo.GS_TO_C_ACK_PERIOD_REWARD_LIST, new Pack_PeriodRewardItem { list = m_periodRewards });
-			Send(hostId, ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, new Pack_MyPlayerData
+			Send(hostId, ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA, PlayerData());
+		}
+
+		Pack_MyPlayerData PlayerData()
+		{
+			return new Pack_MyPlayerData
 			{
 				player = m_player, items = m_items, serverTime = DateTime.UtcNow.Ticks, challengeHeartTestGroup = m_account.challengeHeartTestGroup,
-				privacyPolicy = m_account.privacyPolicy,
-			});
+				privacyPolicy = m_account.privacyPolicy, purchaseAmount = m_account.purchaseAmount,
+			};
 		}
-	
+
+		void SendGifts(int hostId)
+		{
+			Send(hostId, ProudNetInfo.GS_TO_C_ACK_GIFT_LIST, new Pack_Gift { list = m_account.gifts });
+			Send(hostId, ProudNetInfo.GS_TO_C_ACK_USER_SOCIAL_GIFT_INFO, new Pack_UserSocialGiftInfo { receivedCount = m_account.socialGifts });
+		}
+
+		/// <summary>The first-purchase reward waits once the user has bought something, until received.</summary>
+		bool FirstPurchaseRewardWaiting { get { return m_account.purchaseAmount > 0 && !m_account.firstPurchaseRewardReceived; } }
+
+		void RecvFirstPurchaseReward(int hostId)
+		{
+			int rewardId = Singleton<TableManager>.Instance.GetConfigValue<int>("FirstPurchaseRewardID");
+			var result = new Pack_RecvFirstPurchaseRewardResult { code = ErrCode.Error };
+			if (FirstPurchaseRewardWaiting)
+			{
+				Grant(rewardId);
+				m_account.firstPurchaseRewardReceived = true;
+				result = new Pack_RecvFirstPurchaseRewardResult { code = ErrCode.Success, rewardId = rewardId };
+			}
+			SendPlayerData(hostId);
+			Send(hostId, ProudNetInfo.C_TO_GS_RES_RECV_FIRST_PURCHASE_REWARD, result);
+		}
+
+		/// <summary>
+		/// Plays a server-side event and pushes the one message that tells of it to every connected
+		/// client: "gift" (a gift of Reward row 11 lands in the gift box: the gift list), "socialgift" (a
+		/// friend sends one: the social gift info), "firstpurchase" (the user's first in-app purchase, of
+		/// the cheapest product, is verified: the first-purchase reward state), "levelup" (the user gains
+		/// a level, as after a match: the player data). False for an unknown event.
+		/// </summary>
+		public bool Notify(string message)
+		{
+			lock (m_lock)
+			{
+				RmiID id;
+				object packet;
+				switch (message)
+				{
+					case "gift":
+						m_account.gifts.Add(11);
+						id = ProudNetInfo.GS_TO_C_ACK_GIFT_LIST;
+						packet = new Pack_Gift { list = m_account.gifts };
+						break;
+					case "socialgift":
+						id = ProudNetInfo.GS_TO_C_ACK_USER_SOCIAL_GIFT_INFO;
+						packet = new Pack_UserSocialGiftInfo { receivedCount = ++m_account.socialGifts };
+						break;
+					case "firstpurchase":
+						if (m_account.purchaseAmount <= 0)
+							m_account.purchaseAmount = Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader.TableHeader_Store_New3>()
+								.Where(row => row.Value.IAPforGoogle > 0).Min(row => row.Value.IAPforGoogle);
+						id = ProudNetInfo.GS_TO_C_NOTIFY_FIRST_PURCHASE_REWARD_STATE;
+						packet = new Pack_Bool { value = FirstPurchaseRewardWaiting };
+						break;
+					case "levelup":
+						m_player.Level++;
+						id = ProudNetInfo.GS_TO_C_ACK_MY_PLAYER_DATA;
+						packet = PlayerData();
+						break;
+					default:
+						Console.WriteLine("GameServer: nothing to notify for \"" + message + "\"");
+						return false;
+				}
+				Console.WriteLine("GameServer: notify " + message + ", pushing " + Name(id));
+				foreach (int hostId in m_net.GetClientHostIDs())
+					Send(hostId, id, packet);
+				return true;
+			}
+		}
+
 		static T Row<T>(TableManager.TableType type, int id) where T : class { return TableManager.GetData<T>(type, id); }
 
 		/// <summary>Adds the stamina points refilled since StaminaTime, one a cycle, up to the max.</summary>
