@@ -97,6 +97,7 @@ public class LocalPushTests
     [Fact]
     public void FollowUpAlreadyPastIsSkipped()
     {
+        World.Boot();
         var row = TableManager.GetData<TableHeader_CommonConfig>(TableManager.TableType.CommonConfig, "FreeDailySpinPush01");
         string old = row.Value1;
         row.Value1 = "00:30:00";

@@ -18,6 +18,13 @@ public class RankingPopupTests
         return panel;
     }
 
+    /// <summary>Serves the account once the records held from an earlier test's account are stale.</summary>
+    static void Serve(string account)
+    {
+        EngineLoop.Wait(61);
+        World.Serve(account);
+    }
+
     static GameObject Field(PanelPopupRankingPoint panel, string name) { return (GameObject)panel.Get(name); }
 
     static string[] Names(PanelPopupRankingPoint panel)
@@ -28,7 +35,7 @@ public class RankingPopupTests
     [Fact]
     public void ShowsTheArcheryPointRanksAndCountsDownToThePeriodsEnd()
     {
-        World.Serve(Ranked);
+        Serve(Ranked);
         PanelPopupRankingPoint panel = Open();
         Assert.True(Field(panel, "objLoading").activeSelf);
         Assert.True(Singleton<GameObjectNetworkFrame>.Instance.HasPending);
@@ -70,9 +77,8 @@ public class RankingPopupTests
     [Fact]
     public void EmptyRankingShowsTheEmptyStateAndOtherTypesAreIgnored()
     {
-        World.Serve("{ \"sessionId\": 78, \"rankings\": [ { \"type\": \"ArcheryPoint\", \"period\": 1, \"endsIn\": \"01:00:00\" },"
+        Serve("{ \"sessionId\": 78, \"rankings\": [ { \"type\": \"ArcheryPoint\", \"period\": 1, \"endsIn\": \"01:00:00\" },"
             + " { \"type\": \"Challenge\", \"period\": 1, \"endsIn\": \"01:00:00\", \"users\": [ { \"sessionId\": 3, \"nickname\": \"Cy\", \"score\": 5 } ] } ] }");
-        EngineLoop.Wait(61);
         PanelPopupRankingPoint panel = Open();
         World.RunUntilIdle();
         Assert.True(Field(panel, "objEmpty").activeSelf);

@@ -141,10 +141,10 @@ public class PvPSelectTests
     [Fact]
     public void ShortOfChipsEachModeOpensItsEntranceEventOrTheChipShop()
     {
-        SetPhase(CommonDefines.Phase.MainMenu);
         foreach (var mode in new[] { CommonDefines.GameMode.PvP_Match, CommonDefines.GameMode.PvP_ShootingRace, CommonDefines.GameMode.PvP_Bingo })
         {
             Open("\"level\": 7, \"chips\": 10", mode);
+            SetPhase(CommonDefines.Phase.MainMenu);
             // Rush's entrance deal is offered on entering, too.
             Assert.Equal(mode == CommonDefines.GameMode.PvP_ShootingRace, Top is PanelPopupShop);
             if (Top is PanelPopupShop) Top.Out();

@@ -13,10 +13,11 @@ public class RouletteTests
 
     static PanelMinigameRoulette Open(string ago, int freeTickets = 0, int goldTickets = 0, long chips = 5000, long cash = 0)
     {
-        // Signed out, so the spins count no achievements of the play-games service's other tests.
-        PlayGameServices.signOut();
         m_server = World.Serve("{ \"sessionId\": 90, \"nickname\": \"Ann\", \"chips\": " + chips + ", \"cash\": " + cash + ", \"items\": [ { \"tableId\": 9001, \"durable\": " + freeTickets
             + " }, { \"tableId\": 9002, \"durable\": " + goldTickets + " } ], \"periodRewards\": [ { \"tableId\": 3, \"claimedAgo\": \"" + ago + "\" } ] }");
+        // Signed out (after the boot's first-run sign-in), so the spins count no achievements of
+        // the play-games service's other tests.
+        PlayGameServices.signOut();
         m_panel = Singleton<PopupUI>.Instance.GetPanel<PanelMinigameRoulette>("PanelMinigameRoulette");
         UIPopupPanelManager.PlayPopup(m_panel);
         return m_panel;

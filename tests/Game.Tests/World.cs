@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -17,12 +19,23 @@ static class World
         Prefabs.Register();
         new GameObject("GameStart").AddComponent<GameStart>();
         RunUntilIdle();
+        // The first run's Play Games sign-in, half a second in, is over before any test signs out.
+        EngineLoop.Wait(0.6f);
     }
 
-    /// <summary>Connects the game to a new server stand-in for this account and loads its data.</summary>
+    /// <summary>
+    /// Connects the game to a new server stand-in for this account and loads its data, on a closed
+    /// UI: no popup open, none kept from an earlier test (each is made afresh from its prefab), no
+    /// touch defence.
+    /// </summary>
     public static GameServer.GameServer Serve(string accountJson)
     {
         Boot();
+        while (UIPopupPanelManager.TopPanel != null) UIPopupPanelManager.TopPanel.Out();
+        foreach (UIPopupPanel panel in ((Dictionary<string, UIPopupPanel>)Singleton<PopupUI>.Instance.Get("m_panels")).Values)
+            UnityEngine.Object.Destroy(panel.gameObject);
+        foreach (PopupUI.TOUCH_DEFENCE_TYPE type in Enum.GetValues<PopupUI.TOUCH_DEFENCE_TYPE>())
+            Singleton<PopupUI>.Instance.StopTouchDefence(type);
         string path = Path.GetTempFileName();
         File.WriteAllText(path, accountJson);
         var server = new GameServer.GameServer(path);
