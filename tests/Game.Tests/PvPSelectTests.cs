@@ -187,18 +187,6 @@ public class PvPSelectTests
         Close();
     }
 
-    static void RegisterIfMissing(string name)
-    {
-        // The reward centre is issue 7's: its prefab is the host's once that issue is merged.
-        if (Resources.Load<GameObject>("UI/" + name) != null) return;
-        var holder = new GameObject("TestPrefabs");
-        holder.SetActive(false);
-        var go = new GameObject(name);
-        go.transform.parent = holder.transform;
-        go.AddComponent<PanelPopupRewardCenterOfferwall2>().Set("attachedData", System.Array.CreateInstance(typeof(UIPopupPanelAttach).GetNestedType("AttachData", System.Reflection.BindingFlags.NonPublic), 0));
-        Resources.Register("UI/" + name, go);
-    }
-
     [Fact]
     public void TheButtonsOpenTheRankingNewVersionRewardCentreFirstPurchaseAndMainMenu()
     {
@@ -213,8 +201,6 @@ public class PvPSelectTests
             Assert.Equal("Update the game to take part in the league ranking.", ((UILabel)Top.Get("labelMessage")).text);
         });
 
-        RegisterIfMissing("PanelPopupRewardCenter2");
-        RegisterIfMissing("PanelPopupRewardCenterOfferwall2");
         Reopen();
         Tap("btnFreeChip");
         Assert.Equal("PanelPopupRewardCenter2", Top.name);
