@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The device's haptic feedback (there is no vibrator here: each play is logged).
+/// The device's haptic feedback: each play vibrates the device (the one vibration the engine
+/// offers, whatever the type).
 /// </summary>
 public class HapticManager : Singleton<HapticManager>
 {
@@ -13,6 +14,6 @@ public class HapticManager : Singleton<HapticManager>
 
     public void Play(Type type)
     {
-        Debug.Log("HapticManager: " + type);
+        Handheld.Vibrate();
     }
 }

@@ -1,17 +1,17 @@
 using System;
 using System.Collections;
+using System.Text.Json;
 using TableHeader;
 using UnityEngine;
 
 /// <summary>
-/// Fetches a field's in-game assets before its first match. The device keeps the fields fetched
-/// (PlayerPrefs); the asset server is not here, so a fetch takes FETCH_SECONDS of play time,
-/// reporting its progress a tenth at a time. One fetch runs at a time.
+/// Fetches a field's in-game assets from the asset server (the settings' AssetServerURL) before
+/// its first match, reporting the download's progress each frame. The device keeps the fields
+/// fetched (PlayerPrefs). One fetch runs at a time.
 /// </summary>
 public class IngameAssetsLoader
 {
     const string FETCHED_KEY = "IngameAssetsFields";
-    const float FETCH_SECONDS = 2f;
 
     int m_key;
 
@@ -43,13 +43,14 @@ public class IngameAssetsLoader
 
     IEnumerator Fetch(int key, int fieldID, Action<float> progress, Action end)
     {
-        Debug.Log("IngameAssetsLoader: fetching field " + fieldID);
-        for (int step = 1; step <= 10; step++)
+        string url = JsonDocument.Parse(Resources.Load<TextAsset>("Settings").text).RootElement.GetProperty("AssetServerURL").GetString();
+        WWW download = new WWW(url + "field" + fieldID);
+        while (!download.isDone)
         {
-            yield return new WaitForSeconds(FETCH_SECONDS / 10f);
+            yield return null;
             if (m_key != key)
                 yield break;
-            progress(step / 10f);
+            progress(download.progress);
         }
         PlayerPrefs.SetString(FETCHED_KEY, PlayerPrefs.GetString(FETCHED_KEY) + "," + fieldID);
         Debug.Log("IngameAssetsLoader: field " + fieldID + " fetched");

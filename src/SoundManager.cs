@@ -27,15 +27,14 @@ public class SoundManager : MonoSingleton<SoundManager>
     }
 
     /// <summary>
-    /// The cue's clip (the art is missing: a blank clip named after the cue).
+    /// The cue's clip, loaded once from Resources/Sound.
     /// </summary>
     public AudioClip GetAudioClip(AttachedSoundData cue)
     {
         AudioClip clip;
         if (!m_clips.TryGetValue(cue, out clip))
         {
-            clip = new AudioClip();
-            clip.name = cue.ToString();
+            clip = Resources.Load<AudioClip>("Sound/" + cue);
             m_clips[cue] = clip;
         }
         return clip;

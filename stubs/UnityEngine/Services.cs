@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's services: Debug (to the console), Time (simulated), Screen
 // (set by the host), PlayerPrefs (a JSON file whose path the host sets, in memory when none is
-// set), Resources (text assets beside the game's assembly, prefabs the host registers) and
-// Application.
+// set), Resources (text assets beside the game's assembly, prefabs the host registers, a blank
+// audio clip for the missing art), WWW (no asset server: a download takes two seconds of play
+// time), Handheld (the vibration is logged) and Application.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,12 +88,30 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object
 		{
 			if (s_registered.TryGetValue(path, out Object asset)) return asset as T;
+			if (typeof(T) == typeof(AudioClip)) return (T)(Object)new AudioClip { name = Path.GetFileName(path) };
 			if (typeof(T) != typeof(TextAsset)) return null;
 			string file = Path.Combine(Root, path);
 			if (!File.Exists(file)) file += ".json";
 			if (!File.Exists(file)) return null;
 			return (T)(Object)new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(path) };
 		}
+	}
+
+	/// <summary>A download from a URL. There is no server here: it takes DownloadSeconds of play time, its progress rising evenly.</summary>
+	public class WWW
+	{
+		public const float DownloadSeconds = 2f;
+		readonly float m_start = Time.time;
+
+		public WWW(string url) { Debug.Log("WWW: downloading " + url); }
+
+		public float progress { get { return Math.Min((Time.time - m_start) / DownloadSeconds, 1f); } }
+		public bool isDone { get { return progress >= 1f; } }
+	}
+
+	public static class Handheld
+	{
+		public static void Vibrate() { Debug.Log("Handheld: vibrate"); }
 	}
 
 	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor }

@@ -164,9 +164,10 @@ public class PvPSelectTests
         GameObject gauge = Child(Centre, "objGauge");
         Tap(Centre);
         UILabel rate = Child(gauge, "labelGauge").GetComponent<UILabel>();
-        Assert.Equal("0%", rate.text);
+        int Percent() { return int.Parse(rate.text.TrimEnd('%')); }
+        Assert.InRange(Percent(), 0, 10);
         EngineLoop.Wait(1f);
-        Assert.InRange(int.Parse(rate.text.TrimEnd('%')), 30, 70);
+        Assert.InRange(Percent(), 30, 70);
         Assert.Equal(CommonDefines.Phase.MainMenu, Phase);
         EngineLoop.Wait(1.5f);
         Assert.False(gauge.activeSelf);
