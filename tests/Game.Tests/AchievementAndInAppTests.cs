@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Text.Json;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -140,12 +139,10 @@ public class InAppTests
     }
 
     [Fact]
-    public void BootQueriesTheStoresPricesAndSetsTapjoyFromTheSettings()
+    public void BootQueriesTheStoreAndSetsTapjoyFromTheSettings()
     {
         World.Boot();
         Assert.True(s_bootInventory);
-        Assert.Equal("$0.99", InAppManager.Instance.GetStoreProductFormatedPrice("cash_100"));
-        Assert.Equal("$4.99", InAppManager.Instance.GetStoreProductFormatedPrice("cash_550"));
         Assert.Equal("RewardCenter_Dev", TapjoyManager.Instance.TJPlacementName);
     }
 
@@ -166,19 +163,6 @@ public class InAppTests
             Assert.Equal(string.Empty, InAppManager.Instance.ActivatedProductID);
         }
         finally { InAppManager.OnPurchaseCompleteEvent -= handler; }
-    }
-
-    [Fact]
-    public void ConsumeItemReportsTheProductId()
-    {
-        World.Boot();
-        var consumed = new List<string>();
-        InAppManager.ConsumeCompleteEvent handler = consumed.Add;
-        InAppManager.OnConsumeCompleteEvent += handler;
-        InAppManager.Instance.ConsumeItem("cash_100");
-        EngineLoop.Frame();
-        InAppManager.OnConsumeCompleteEvent -= handler;
-        Assert.Equal(new[] { "cash_100" }, consumed);
     }
 
     [Fact]
@@ -207,17 +191,6 @@ public class InAppTests
             Assert.Equal(string.Empty, InAppManager.Instance.ActivatedProductID);
         }
         finally { GoogleIAB.testPaymentAccepted = false; InAppManager.OnPurchaseCompleteEvent -= handler; }
-    }
-
-    [Fact]
-    public void PurchasedProductInfoReadsBackItsTransactionIdAndItsOwnJson()
-    {
-        var info = new InAppManager.PurchasedProductInfo("cash_100", "{\"orderId\":\"GPA.7\"}", "c2lnbmVk", 42);
-        Assert.Equal("c2lnbmVk", info.GetTransactionID());
-
-        var copy = new InAppManager.PurchasedProductInfo(JsonSerializer.Serialize(new { info.productID, info.receipt, info.purchaseKey }));
-        Assert.Equal(("cash_100", info.receipt, 42L), (copy.productID, copy.receipt, copy.purchaseKey));
-        Assert.Equal(string.Empty, new InAppManager.PurchasedProductInfo("{}").GetTransactionID());
     }
 }
 

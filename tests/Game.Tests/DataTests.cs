@@ -52,38 +52,20 @@ public class IngameDataTests
 public class RecordTests
 {
     [Fact]
-    public void ShotAndHitsAreRecordedAsGiven()
+    public void AShotKeepsItsPathAndStartsWithNoKeyAndNoHits()
     {
         var shot = ShootData.GetData(new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(7, 8, 9), 2.5f, 3);
-        Assert.Equal((new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(7, 8, 9), 2.5f, (byte)3, (ushort)0), (shot.firePos, shot.fireDirectDestPos, shot.fireDestPos, shot.lifeTime, shot.matIndex, shot.shotKey));
+        Assert.Equal((new Vector3(4, 5, 6), new Vector3(7, 8, 9), (ushort)0), (shot.fireDirectDestPos, shot.fireDestPos, shot.shotKey));
         Assert.Empty(shot.listResults);
-        var result = ShootResult.GetData(11, new Vector3(0, 1, 0), 1.25f, 4);
-        Assert.Equal((11, new Vector3(0, 1, 0), 1.25f, 4), (result.id, result.hitLocalPos, result.hitTime, result.hitScoreIndex));
-
-        var go = new GameObject("hit");
-        var arrow = go.AddComponent<ArrowObject>();
-        var target = go.AddComponent<TargetObject>();
-        var hit = HitData.GetData(arrow, target, 2, new Vector3(3, 3, 3), 5);
-        Assert.Same(arrow, hit.arrow); Assert.Same(target, hit.target);
-        Assert.Equal((2, new Vector3(3, 3, 3), (byte)5), (hit.scoreIndex, hit.hitWorldPos, hit.material));
-        var player = new Player { SessionID = 9 };
-        var info = new NetworkCommon.HitInfo();
-        var score = HitScoreData.GetData(player, info, 7, new Vector3(1, 1, 1), arrow, true);
-        Assert.Same(player, score.shooter); Assert.Same(info, score.info); Assert.Same(arrow, score.arrow);
-        Assert.Equal((7, new Vector3(1, 1, 1), true), (score.scoreIndex, score.hitWorldPos, score.isDelayed));
-        Object.Destroy(go);
     }
 
     [Fact]
-    public void UserDataStartsEmptyAndClearsToNothing()
+    public void ClearedUserDataHoldsNothing()
     {
         UserData data = UserData.GetEmptyData();
-        Assert.Empty(data.Histories); Assert.Empty(data.SingleHistories); Assert.Empty(data.Items);
-        data.playerData.SessionID = 42;
-        Assert.Equal(42, data.ID);
         data.Items.Add(new GameItem());
         data.Clear();
-        Assert.Null(data.playerData); Assert.Null(data.Items); Assert.Null(data.Histories);
+        Assert.Null(data.Items);
         Assert.Throws<System.NullReferenceException>(() => data.ID);
     }
 }

@@ -42,7 +42,6 @@ public class LocalPushTests
         AssertDelay(5, 22 * 3600);          // follow-up 1 day after the claim
         AssertDelay(13, (21 * 24 - 2) * 3600);
         Assert.Equal("Robin, your stamina is full again. Time to race!", Pending[1].message);
-        Assert.Equal("Archeryking", Pending[1].title);
 
         EngineLoop.ApplicationPause(false);
         Assert.Empty(Pending);

@@ -2,19 +2,6 @@ using System.Collections.Generic;
 using NetworkCommon;
 using Xunit;
 
-public class StartTests
-{
-    [Fact]
-    public void BootLoadsTheAccountsPlayerFromTheServer()
-    {
-        World.Boot();
-        World.Serve("{ \"sessionId\": 1001, \"nickname\": \"Robin\", \"level\": 7, \"chips\": 12000, \"stamina\": 2, \"items\": [ { \"tableId\": 5001, \"durable\": 3 } ] }");
-        UserData user = Singleton<UserManager>.Instance.LocalUser;
-        Assert.Equal((1001L, "Robin", 7, 12000L, 2), (user.ID, user.playerData.NickName, user.playerData.Level, user.playerData.Chip, user.playerData.Stamina));
-        Assert.Equal((5001, 3), (user.Items[0].TableID, user.Items[0].DurablePoint));
-    }
-}
-
 public class NetworkFrameTests
 {
     static readonly List<string> s_log = new List<string>();

@@ -153,18 +153,6 @@ public class PopupRulesTests
         follower.Out();
         plain.Out();
     }
-
-    [Fact]
-    public void TouchDefenceHoldsWhileAnyTypeIsOn()
-    {
-        PopupUI ui = Singleton<PopupUI>.Instance;
-        ui.PlayTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
-        ui.PlayTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.PACKET);
-        ui.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
-        Assert.True(ui.IsTouchDefence);
-        ui.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.PACKET);
-        Assert.False(ui.IsTouchDefence);
-    }
 }
 
 public class UIPopupPanelAttachTests

@@ -169,9 +169,14 @@ public class RewardCenterTests
     {
         Open(consent: 0);
         Click(Objs("btnVideo")[1]);
-        Click((GameObject)Assert.IsType<PanelPopupTargetedAd>(Top).Get("btnYes"));
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(log);
+        try { Click((GameObject)Assert.IsType<PanelPopupTargetedAd>(Top).Get("btnYes")); }
+        finally { System.Console.SetOut(console); }
         Assert.Equal("500 Chips", ((UILabel)Assert.IsType<PanelPopupRewardAgain>(Top).Get("labelReward")).text);
         Assert.False(m_panel.gameObject.activeSelf);
+        Assert.Contains("Goliath: video_ad {reward_type=Video, action=get_reward, goods_type=Chip, amount=500}", log.ToString());
         Close();
     }
 }

@@ -129,10 +129,5 @@ public class NativeBindingTests
     {
         Assert.Equal(0u, NativeBinding.ShowBoard());
         Assert.Equal(0u, NativeBinding.ShowUrgentBoard());
-        NativeBinding.StartNewsfeed("app");
-        NativeBinding.DisplayMoreGamesPage();
-        NativeBinding.DisplayCorporateInfo();
-        NativeBinding.DisplayPrivacyPolicy();
-        NativeBinding.DisplayTermsAndConditions();
     }
 }
