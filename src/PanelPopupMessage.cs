@@ -10,7 +10,6 @@ public class PanelPopupMessage : UIPopupPanel
     [SerializeField] UILabel labelMessage = null;
     [SerializeField] GameObject btnOK = null;
 
-    CommonDefines.MessageType m_type;
     Action m_callback;
 
     protected override void OnAwake()
@@ -26,7 +25,6 @@ public class PanelPopupMessage : UIPopupPanel
 
     public void SetData(CommonDefines.MessageType type, string title, string message, Action callback = null)
     {
-        m_type = type;
         labelTitle.text = title;
         labelMessage.text = message;
         m_callback = callback;

@@ -74,8 +74,6 @@ public class UIScrollView : MonoBehaviour
 
 public class UICenterOnChild : MonoBehaviour
 {
-	public delegate void OnCenterCallback(GameObject centeredObject);
-	public OnCenterCallback onCenter;
 	public GameObject centeredObject { get; private set; }
 
 	/// <summary>Scrolls the parent scroll view at once so the target sits at the centre of the panel.</summary>
@@ -90,7 +88,6 @@ public class UICenterOnChild : MonoBehaviour
 		else if (scrollView.movement == UIScrollView.Movement.Vertical) offset.x = 0;
 		scrollView.MoveRelative(new Vector3(-offset.x, -offset.y, 0));
 		centeredObject = target.gameObject;
-		if (onCenter != null) onCenter(centeredObject);
 	}
 }
 

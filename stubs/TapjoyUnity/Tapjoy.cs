@@ -12,9 +12,6 @@ namespace TapjoyUnity
 		public static event Action OnConnectFailure;
 
 		public static bool IsConnected { get; private set; }
-		public static string UserID { get; private set; }
-		public static string UserConsent { get; private set; }
-		public static bool IsSubjectToGDPR { get; private set; }
 
 		public static void Connect(string sdkKey)
 		{
@@ -27,15 +24,14 @@ namespace TapjoyUnity
 			});
 		}
 
-		public static void SetUserID(string userId) { UserID = userId; }
-		public static void SetUserConsent(string consent) { UserConsent = consent; }
-		public static void SubjectToGDPR(bool subject) { IsSubjectToGDPR = subject; }
+		public static void SetUserID(string userId) { UnityEngine.Debug.Log("Tapjoy: user " + userId); }
+		public static void SetUserConsent(string consent) { UnityEngine.Debug.Log("Tapjoy: user consent given"); }
+		public static void SubjectToGDPR(bool subject) { UnityEngine.Debug.Log("Tapjoy: subject to GDPR " + subject); }
 	}
 
 	public class TJActionRequest
 	{
-		public bool IsCompleted { get; private set; }
-		public void Completed() { IsCompleted = true; }
+		public void Completed() { UnityEngine.Debug.Log("Tapjoy: action request completed"); }
 	}
 
 	public class TJPlacement

@@ -119,7 +119,6 @@ namespace UnityEngine
 		}
 
 		public static float value { get { return (float)s_random.NextDouble(); } }
-		public static int Range(int min, int max) { return min >= max ? min : s_random.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
 	}
 }

@@ -74,7 +74,6 @@ namespace UnityEngine
 		}
 
 		public void Stop() { m_playing = null; }
-		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0; m_start = Time.time; }
 	}
 
 	public class AudioClip : Object

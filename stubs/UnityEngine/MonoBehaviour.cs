@@ -185,10 +185,6 @@ namespace UnityEngine
 		}
 
 		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
-		public void CancelInvoke(string methodName) { EngineLoop.CancelInvokes(this, methodName); }
-		public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>
@@ -206,14 +202,9 @@ namespace UnityEngine
 			s_invokes.Add(new Pending { target = target, method = method, time = Time.time + delay });
 		}
 
-		internal static void CancelInvokes(MonoBehaviour target, string method = null)
+		internal static void CancelInvokes(MonoBehaviour target)
 		{
-			s_invokes.RemoveAll(p => p.target == (object)target && (method == null || p.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return s_invokes.Exists(p => p.target == (object)target && p.method == method);
+			s_invokes.RemoveAll(p => p.target == (object)target);
 		}
 
 		/// <summary>Advances one frame: Start, Update, coroutines and due Invokes.</summary>

@@ -51,16 +51,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			var found = new List<T>();
-			foreach (GameObject go in GameObject.s_all.ToArray())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.m_components)
-						if (c is T t && !c.destroyed) found.Add(t);
-			return found.ToArray();
-		}
-
 		public static void Destroy(Object obj)
 		{
 			if (obj == null) return;

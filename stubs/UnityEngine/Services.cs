@@ -2,7 +2,7 @@
 // (set by the host), PlayerPrefs (a JSON file whose path the host sets, in memory when none is
 // set), Resources (text assets beside the game's assembly, prefabs the host registers, a blank
 // audio clip for the missing art), WWW (no asset server: a download takes two seconds of play
-// time), Handheld (the vibration is logged) and Application.
+// time) and Handheld (the vibration is logged).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +51,6 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return s_values.ContainsKey(key); }
 		public static void DeleteKey(string key) { s_values.Remove(key); Save(); }
-		public static void DeleteAll() { s_values.Clear(); Save(); }
 		public static int GetInt(string key, int defaultValue = 0) { return s_values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return s_values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value); }
@@ -112,12 +111,5 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static void Vibrate() { Debug.Log("Handheld: vibrate"); }
-	}
-
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor }
-
-	public static class Application
-	{
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 	}
 }
