@@ -3,8 +3,7 @@ using I2.Loc;
 using UnityEngine;
 
 /// <summary>
-/// The level-up popup that also shows the items the levels gained unlock; once shown they are
-/// marked so.
+/// The level-up popup that also shows the items the levels gained unlock.
 /// </summary>
 public class PanelPopupLevelupUnlock : PanelPopupLevelup
 {
@@ -17,6 +16,5 @@ public class PanelPopupLevelupUnlock : PanelPopupLevelup
         foreach (int id in Singleton<GlobalData>.Instance.GetUnlockItemList())
             names.Add(LocalizationManager.GetTermTranslation(Singleton<TableManager>.Instance.GetItemData(id).ItemDisplayName));
         labelItems.text = string.Join(", ", names);
-        Singleton<GlobalData>.Instance.SetUnlockItemList();
     }
 }

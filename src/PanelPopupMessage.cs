@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A message popup: its OK closes it, then runs the callback given with the message.
+/// A message popup: its OK, or the back key, closes it, then runs the callback given with the
+/// message.
 /// </summary>
 public class PanelPopupMessage : UIPopupPanel
 {
@@ -23,11 +24,21 @@ public class PanelPopupMessage : UIPopupPanel
         SetData(type, string.Empty, message);
     }
 
+    public void SetData(CommonDefines.MessageType type, string message, Action callback)
+    {
+        SetData(type, string.Empty, message, callback);
+    }
+
     public void SetData(CommonDefines.MessageType type, string title, string message, Action callback = null)
     {
         labelTitle.text = title;
         labelMessage.text = message;
         m_callback = callback;
+    }
+
+    protected override void OnEventEscape()
+    {
+        OnClickBtn(btnOK);
     }
 
     void OnClickBtn(GameObject btn)

@@ -5,8 +5,8 @@ using UnityEngine;
 /// <summary>
 /// One stage of the stage list: its name, fee and reward. The item is activated while it shows a
 /// stage, and selected while it is the centred item of the list, which it tells the parent object
-/// (OnCheckBtnState). A stage the user's chips don't pay for offers a free-play video while the
-/// mode's free-play reward is available.
+/// (OnCheckBtnState). Selected, a stage the user's chips don't pay for offers a free-play video
+/// while the mode's free-play reward is available.
 /// </summary>
 public class UIObjectPvPStageItem : MonoBehaviour
 {
@@ -20,6 +20,7 @@ public class UIObjectPvPStageItem : MonoBehaviour
     static GameObject s_target;
 
     int m_id;
+    int m_fee;
     bool m_isActivated;
     bool m_isSelected;
 
@@ -67,13 +68,13 @@ public class UIObjectPvPStageItem : MonoBehaviour
     void Activate(int id, int displayDataID, int fee, int reward)
     {
         m_id = id;
+        m_fee = fee;
         m_isActivated = true;
         TableHeader_PvPStageDisplayData display = TableManager.GetData<TableHeader_PvPStageDisplayData>(TableManager.TableType.PvPStageDisplayData, displayDataID);
         labelName.text = display != null ? display.StageDisplayName : id.ToString();
         labelFee.text = fee.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
         labelReward.text = reward.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
-        btnVideo.SetActive(Singleton<UserManager>.Instance.LocalUser.playerData.Chip < fee
-            && Singleton<PeriodRewardManager>.Instance.IsAvailable(VideoType()));
+        SetSelected(m_isSelected);
     }
 
     public void Clear()
@@ -82,7 +83,6 @@ public class UIObjectPvPStageItem : MonoBehaviour
         m_isActivated = false;
         SetSelected(false);
         labelName.text = labelFee.text = labelReward.text = string.Empty;
-        btnVideo.SetActive(false);
     }
 
     public int GetID()
@@ -117,6 +117,10 @@ public class UIObjectPvPStageItem : MonoBehaviour
     {
         m_isSelected = isSelected;
         objSelected.SetActive(isSelected);
+        // Only the centred stage offers the video: the stage it plays must still be the centred
+        // one when its field download ends, or nothing plays it or releases the touch block.
+        btnVideo.SetActive(isSelected && m_isActivated && Singleton<UserManager>.Instance.LocalUser.playerData.Chip < m_fee
+            && Singleton<PeriodRewardManager>.Instance.IsAvailable(VideoType()));
     }
 
     static PeriodRewardManager.RewardType VideoType()

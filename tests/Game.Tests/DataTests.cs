@@ -25,8 +25,12 @@ public class IngameDataTests
     {
         var bingo = IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.Bingo, SetCount = 4, RoundArrowCount = 3 });
         Assert.Equal((CommonDefines.PlayRules.Bingo, 4, 3), (bingo.rule_type, bingo.max_round, bingo.fire_per_turn));
-        Assert.Equal(CommonDefines.PlayRules.ShootingRace, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.ScoreCount, TurnType = Enum_TurnType.Concurrent }).rule_type);
-        Assert.Equal(CommonDefines.PlayRules.MatchPoints, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.ScoreCount, TurnType = Enum_TurnType.Single }).rule_type);
+        // The shipped stages: the rush list's concurrent stage races, a single-turn one plays match points.
+        World.Boot();
+        var rush = IngameData.GetData(TableManager.GetData<TableHeader_PvPStageInfo_New3>(TableManager.TableType.PvPStageInfo_New3, 6));
+        Assert.Equal((CommonDefines.PlayRules.ShootingRace, 1, 20, 60), (rush.rule_type, rush.max_round, rush.fire_per_turn, rush.round_time));
+        var single = IngameData.GetData(TableManager.GetData<TableHeader_PvPStageInfo_New3>(TableManager.TableType.PvPStageInfo_New3, 3));
+        Assert.Equal((CommonDefines.PlayRules.MatchPoints, 3, 6, 10), (single.rule_type, single.max_round, single.fire_per_turn, single.turn_time));
         Assert.Equal(CommonDefines.PlayRules.MatchPoints, IngameData.GetData(new TableHeader_PvPStageInfo_New3 { RuleType = Enum_PlayRuleType.Challenge }).rule_type);
     }
 

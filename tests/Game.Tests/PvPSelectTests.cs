@@ -281,6 +281,8 @@ public class PvPSelectTests
     {
         Open("\"level\": 7, \"chips\": 12000");
         SetPhase(CommonDefines.Phase.MainMenu);
+        // Only the centred stage offers it: a side one's download would end off the centre.
+        Assert.False(Child(Item(102), "btnVideo").activeSelf);
         Tap("btnRight");
         Tap(Child(Centre, "btnVideo"));
         Assert.IsType<PanelPopupTargetedAd>(Top);

@@ -23,7 +23,7 @@ public class RewardCenterTests
     static GameObject[] Objs(string field) { return (GameObject[])m_panel.Get(field); }
     static void Click(GameObject btn) { btn.GetComponent<UIEventListener>().onClick(btn); World.RunUntilIdle(); EngineLoop.Frame(); World.RunUntilIdle(); }
     static UIPopupPanel Top { get { return UIPopupPanelManager.TopPanel; } }
-    static string Message(UIPopupPanel popup) { return ((UILabel)popup.Get("labelTitle")).text + ((UILabel)popup.Get("labelMessage")).text; }
+    static string Message(UIPopupPanel popup) { return ((UILabel)popup.Get("labelMessage")).text; }
 
     static void Close()
     {

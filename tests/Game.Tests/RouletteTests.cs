@@ -162,21 +162,24 @@ public class RouletteTests
     }
 
     [Fact]
-    public void AFailedReplyShowsTheMessageWhoseOkExits()
+    public void AFailedReplyShowsTheMessageWhoseOkOrBackExits()
     {
-        Open("09:00:00");
-        // The account's other device claims the free roulette first.
-        var other = new Nettention.Proud.NetClient();
-        other.Connect(new Nettention.Proud.NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)m_server.Port });
-        other.Send(NetworkCommon.StaticUtil.Pack(ProudNetInfo.C_TO_GS_REQ_RECV_PERIOD_REWARD, new { tableID = 3 }));
-        while (other.HasPending) { other.FrameMove(); System.Threading.Thread.Sleep(1); }
-        other.Disconnect();
-        Click("btnFreeSpin");
-        var message = Assert.IsType<PanelPopupMessage>(Top);
-        GameObject ok = (GameObject)message.Get("btnOK");
-        ok.GetComponent<UIEventListener>().onClick(ok);
-        Assert.False(m_panel.gameObject.activeSelf);
-        Close();
+        foreach (bool back in new[] { false, true })
+        {
+            Open("09:00:00");
+            // The account's other device claims the free roulette first.
+            var other = new Nettention.Proud.NetClient();
+            other.Connect(new Nettention.Proud.NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)m_server.Port });
+            other.Send(NetworkCommon.StaticUtil.Pack(ProudNetInfo.C_TO_GS_REQ_RECV_PERIOD_REWARD, new { tableID = 3 }));
+            while (other.HasPending) { other.FrameMove(); System.Threading.Thread.Sleep(1); }
+            other.Disconnect();
+            Click("btnFreeSpin");
+            var message = Assert.IsType<PanelPopupMessage>(Top);
+            GameObject ok = (GameObject)message.Get("btnOK");
+            if (back) UIPopupPanelManager.EventEscape(); else ok.GetComponent<UIEventListener>().onClick(ok);
+            Assert.False(m_panel.gameObject.activeSelf);
+            Close();
+        }
     }
 
     [Fact]
