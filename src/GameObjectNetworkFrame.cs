@@ -133,7 +133,7 @@ public class GameObjectNetworkFrame : Singleton<GameObjectNetworkFrame>
     /// <summary>
     /// Buys a store row with chips or cash; an in-app row comes with the store's receipt.
     /// </summary>
-    public void RequestPurchaseItem(int storeID, string receipt, int purchaseKey)
+    public void RequestPurchaseItem(int storeID, string receipt, long purchaseKey)
     {
         Send(ProudNetInfo.C_TO_GS_REQ_PURCHASE_ITEM, new { storeID = storeID, receipt = receipt, purchaseKey = purchaseKey });
     }

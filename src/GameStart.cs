@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start: loads the tables, creates the managers that live on objects, asks the store for
-/// the prices of the products bought in it, connects to the game server named in the game's settings
-/// and asks for the player's data. It then hands the network's packets on once a frame.
+/// the prices of the products bought in it and sets the purchases' handler going, connects to the
+/// game server named in the game's settings and asks for the player's data. It then hands the network's packets on once a frame.
 /// </summary>
 public class GameStart : MonoBehaviour
 {
@@ -25,6 +25,7 @@ public class GameStart : MonoBehaviour
         InAppManager.Instance.Init(Singleton<TableDataManager>.Instance.GetEnumerable<int, TableHeader_Store_New3>()
             .Where(row => StaticUtil.IsIAP(row.Key)).Select(row => row.Value.ProductID).ToArray());
         InAppManager.Instance.QueryInventory(null);
+        Singleton<GameObjectNetworkFrame>.Instance.AddListener(new MessageListener(Singleton<InAppPurchaseHandler>.Instance));
 
         GameObjectNetworkFrame frame = Singleton<GameObjectNetworkFrame>.Instance;
         frame.AddListener(new MessageListener(Singleton<UserManager>.Instance));

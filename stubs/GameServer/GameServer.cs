@@ -103,7 +103,7 @@ namespace GameServer
 						Roulette(hostId, (TableHeader.Enum_RouletteType)Enum.Parse(typeof(TableHeader.Enum_RouletteType), args.GetProperty("rouletteType").GetString()));
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_PURCHASE_ITEM:
-						PurchaseItem(hostId, args.GetProperty("storeID").GetInt32());
+						PurchaseItem(hostId, args.GetProperty("storeID").GetInt32(), args.GetProperty("receipt").GetString());
 						break;
 					case ProudNetInfo.C_TO_GS_REQ_RANK_PROPERTY:
 						SendRankProperty(hostId, args.GetProperty("isForce").GetBoolean());
@@ -311,18 +311,25 @@ namespace GameServer
 			Send(hostId, ProudNetInfo.C_TO_GS_RES_ROULETTE, result);
 		}
 
-		/// <summary>Buys a store row with chips or cash (refused when short); in-app rows are the app store's to charge.</summary>
-		void PurchaseItem(int hostId, int storeId)
+		/// <summary>
+		/// Buys a store row with chips or cash (refused when short). An in-app row is the app store's
+		/// to charge: it comes with the store's receipt (refused without one) and costs nothing here.
+		/// </summary>
+		void PurchaseItem(int hostId, int storeId, string receipt)
 		{
 			var row = Row<TableHeader.TableHeader_Store_New3>(TableManager.TableType.Store_New3, storeId);
 			var result = new Pack_PurchaseItems { shopID = storeId, errCode = ErrCode.Success };
-			if (row == null || StaticUtil.IsIAP(storeId)) result.errCode = ErrCode.Receipt_Verify_NoData;
-			else if (m_player.Chip < row.Chip) result.errCode = ErrCode.InsufficientChip;
-			else if (m_player.Cash < row.Cash) result.errCode = ErrCode.InsufficientCash;
+			bool iap = StaticUtil.IsIAP(storeId);
+			if (row == null || iap && string.IsNullOrEmpty(receipt)) result.errCode = ErrCode.Receipt_Verify_NoData;
+			else if (!iap && m_player.Chip < row.Chip) result.errCode = ErrCode.InsufficientChip;
+			else if (!iap && m_player.Cash < row.Cash) result.errCode = ErrCode.InsufficientCash;
 			else
 			{
-				m_player.Chip -= row.Chip;
-				m_player.Cash -= row.Cash;
+				if (!iap)
+				{
+					m_player.Chip -= row.Chip;
+					m_player.Cash -= row.Cash;
+				}
 				AddItem(row.ItemTableID, row.Amount);
 			}
 			SendPlayerData(hostId);

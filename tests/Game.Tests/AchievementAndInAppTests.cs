@@ -130,67 +130,12 @@ public class InAppTests
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static void WatchBoot() { InAppManager.OnCheckInventoryCompleteEvent += r => s_bootInventory ??= r; }
 
-    static List<(bool ok, InAppManager.PurchasedProductInfo data, string error, bool canceled)> WatchPurchases(out InAppManager.PurchaseCompleteEvent handler)
-    {
-        var results = new List<(bool, InAppManager.PurchasedProductInfo, string, bool)>();
-        handler = (ok, data, error, canceled) => results.Add((ok, data, error, canceled));
-        InAppManager.OnPurchaseCompleteEvent += handler;
-        return results;
-    }
-
     [Fact]
     public void BootQueriesTheStoreAndSetsTapjoyFromTheSettings()
     {
         World.Boot();
         Assert.True(s_bootInventory);
         Assert.Equal("RewardCenter_Dev", TapjoyManager.Instance.TJPlacementName);
-    }
-
-    [Fact]
-    public void UnpaidPurchaseReportsAnErrorNotACancelAndClearsTheProduct()
-    {
-        World.Boot();
-        var results = WatchPurchases(out var handler);
-        try
-        {
-            InAppManager.Instance.PurchaseItem("cash_100", string.Empty, "shop");
-            Assert.Equal("cash_100", InAppManager.Instance.ActivatedProductID);
-            EngineLoop.Frame();
-            var r = Assert.Single(results);
-            Assert.False(r.ok || r.canceled);
-            Assert.Null(r.data);
-            Assert.NotEmpty(r.error);
-            Assert.Equal(string.Empty, InAppManager.Instance.ActivatedProductID);
-        }
-        finally { InAppManager.OnPurchaseCompleteEvent -= handler; }
-    }
-
-    [Fact]
-    public void PaidProductIsListedOnceAndStaysActiveUntilConsumed()
-    {
-        World.Boot();
-        var results = WatchPurchases(out var handler);
-        GoogleIAB.testPaymentAccepted = true;
-        try
-        {
-            InAppManager.Instance.PurchaseItem("cash_550", "order-1", "shop");
-            EngineLoop.Frame();
-            var r = Assert.Single(results);
-            Assert.True(r.ok);
-            Assert.Equal("cash_550", r.data.productID);
-            Assert.Equal("cash_550", InAppManager.Instance.ActivatedProductID);
-
-            for (int i = 0; i < 2; i++)
-            {
-                InAppManager.Instance.QueryInventory(new[] { "cash_550" });
-                EngineLoop.Frame();
-            }
-            Assert.Single(InAppManager.Instance.GetPurchasedList(), p => p.productID == "cash_550");
-            InAppManager.Instance.ConsumeItem("cash_550");
-            EngineLoop.Frame();
-            Assert.Equal(string.Empty, InAppManager.Instance.ActivatedProductID);
-        }
-        finally { GoogleIAB.testPaymentAccepted = false; InAppManager.OnPurchaseCompleteEvent -= handler; }
     }
 }
 

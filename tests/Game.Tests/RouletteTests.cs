@@ -57,14 +57,15 @@ public class RouletteTests
         Open("01:00:00");
         Assert.True(Obj("objGold").activeSelf);
         Assert.False(Obj("objFree").activeSelf);
-        Assert.Equal("3000", Text("labelGoldPrice"));
+        // The premium wheel is sold in-app, at the store's price.
+        Assert.Equal("$0.99", Text("labelGoldPrice"));
         Close();
     }
 
     [Fact]
-    public void GoldPriceIsTheStoresForInAppCashForCashRowsAndFreeChanceWithATicket()
+    public void GoldPriceIsChipsOrCashForGameMoneyRowsAndFreeChanceWithATicket()
     {
-        WithPremiumStore(302, () => { Open("01:00:00"); Assert.Equal("$0.99", Text("labelGoldPrice")); });
+        WithPremiumStore(301, () => { Open("01:00:00"); Assert.Equal("3000", Text("labelGoldPrice")); });
         WithPremiumStore(303, () => { Open("01:00:00"); Assert.Equal("10", Text("labelGoldPrice")); });
         Open("01:00:00", goldTickets: 1);
         Assert.Equal("Free chance!", Text("labelGoldPrice"));
@@ -110,22 +111,25 @@ public class RouletteTests
     [Fact]
     public void PremiumSpinBuysAChipRowOrSpendsATicketAndCollectReturnsTheWheelToIdle()
     {
-        Open("01:00:00", chips: 5000);
-        Click("btnGoldSpin");
-        Assert.Equal(0, Held(9002));
-        Assert.Contains(Me.Chip - 2000, new long[] { 0, 5000, 10000, 20000, 50000 });
-        Assert.NotEqual("", Reward("scriptGoldReward"));
-        EngineLoop.Wait(1);
-        Click("btnGoldCollect");
-        EngineLoop.Wait(1);
-        Assert.True(Obj("btnGoldSpin").activeSelf);
-        Assert.Equal("3000", Text("labelGoldPrice"));
-        Close();
+        WithPremiumStore(301, () =>
+        {
+            Open("01:00:00", chips: 5000);
+            Click("btnGoldSpin");
+            Assert.Equal(0, Held(9002));
+            Assert.Contains(Me.Chip - 2000, new long[] { 0, 5000, 10000, 20000, 50000 });
+            Assert.NotEqual("", Reward("scriptGoldReward"));
+            EngineLoop.Wait(1);
+            Click("btnGoldCollect");
+            EngineLoop.Wait(1);
+            Assert.True(Obj("btnGoldSpin").activeSelf);
+            Assert.Equal("3000", Text("labelGoldPrice"));
+        });
 
-        Open("01:00:00", goldTickets: 1);
+        // A ticket spins whatever the chips.
+        Open("01:00:00", goldTickets: 1, chips: 100);
         Click("btnGoldSpin");
         Assert.Equal(0, Held(9002));
-        Assert.Contains(Me.Chip - 5000, new long[] { 0, 5000, 10000, 20000, 50000 });
+        Assert.Contains(Me.Chip - 100, new long[] { 0, 5000, 10000, 20000, 50000 });
         Assert.NotEqual("", Reward("scriptGoldReward"));
         Close();
     }
@@ -133,32 +137,57 @@ public class RouletteTests
     [Fact]
     public void PremiumSpinShortOfChipsShowsThePurchaseError()
     {
-        Open("01:00:00", chips: 100);
+        WithPremiumStore(301, () =>
+        {
+            Open("01:00:00", chips: 100);
+            Click("btnGoldSpin");
+            var message = Assert.IsType<PanelPopupMessage>(Top);
+            Assert.Equal("The purchase could not be completed.", ((UILabel)message.Get("labelMessage")).text);
+            Assert.Equal(100, Me.Chip);
+        });
+    }
+
+    [Fact]
+    public void AnUnpaidOrRefusedInAppPurchaseShowsTheErrorReleasesTheBlockAndGrantsNothing()
+    {
+        Open("01:00:00");
         Click("btnGoldSpin");
         var message = Assert.IsType<PanelPopupMessage>(Top);
         Assert.Equal("The purchase could not be completed.", ((UILabel)message.Get("labelMessage")).text);
-        Assert.Equal(100, Me.Chip);
+        Assert.False(Singleton<PopupUI>.Instance.IsTouchDefence);
+        UIPopupPanelManager.EventEscape();
+        Assert.Same(m_panel, Top);
+        Assert.True(Obj("btnGoldSpin").activeSelf);
+        Assert.Equal((0, ""), (Held(9002), Reward("scriptGoldReward")));
+
+        // A verification the server refuses (here, without a receipt) ends the same way.
+        Singleton<PopupUI>.Instance.PlayTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.INAPP);
+        Singleton<GameObjectNetworkFrame>.Instance.RequestPurchaseItem(302, string.Empty, 0);
+        World.RunUntilIdle();
+        Assert.IsType<PanelPopupMessage>(Top);
+        Assert.False(Singleton<PopupUI>.Instance.IsTouchDefence);
+        Assert.Equal(0, Held(9002));
         Close();
     }
 
     [Fact]
-    public void InAppRowGoesToTheStoreWhichAnswersUnpaidAndAConsumedProductSpins()
+    public void APaidInAppPurchaseIsVerifiedConsumedAndSpunThenReleasesTheBlock()
     {
-        WithPremiumStore(302, () =>
+        Open("01:00:00");
+        GoogleIAB.testPaymentAccepted = true;
+        try
         {
-            Open("01:00:00", goldTickets: 0);
             Click("btnGoldSpin");
-            EngineLoop.Frame(); World.RunUntilIdle();
-            Assert.Equal("", Reward("scriptGoldReward"));
-            Assert.True(Singleton<PopupUI>.Instance.IsTouchDefence);
-            Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.INAPP);
-            Close();
-
-            Open("01:00:00", goldTickets: 1);
-            InAppManager.Instance.ConsumeItem("roulette_premium");
-            EngineLoop.Frame(); World.RunUntilIdle();
-            Assert.NotEqual("", Reward("scriptGoldReward"));
-        });
+            // The consume's answer may come on the frame after the server's verification.
+            World.RunUntilIdle();
+        }
+        finally { GoogleIAB.testPaymentAccepted = false; }
+        // The bought ticket was spent on the spin.
+        Assert.NotEqual("", Reward("scriptGoldReward"));
+        Assert.Equal(0, Held(9002));
+        Assert.Equal(string.Empty, InAppManager.Instance.ActivatedProductID);
+        Assert.False(Singleton<PopupUI>.Instance.IsTouchDefence);
+        Close();
     }
 
     [Fact]
