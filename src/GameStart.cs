@@ -8,7 +8,8 @@ using UnityEngine;
 /// <summary>
 /// The game's start: loads the tables, creates the managers that live on objects, asks the store for
 /// the prices of the products bought in it and sets the purchases' handler going, connects to the
-/// game server named in the game's settings and asks for the player's data. It then hands the network's packets on once a frame.
+/// game server named in the game's settings and asks for the player's data. It then hands the
+/// network's packets on once a frame.
 /// </summary>
 public class GameStart : MonoBehaviour
 {
