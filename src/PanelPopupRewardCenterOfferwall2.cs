@@ -168,7 +168,8 @@ public class PanelPopupRewardCenterOfferwall2 : UIPopupPanelAttach
 
 					var network = GameObjectNetworkFrame.Instance;
 					// Keeps the game-server ping check lenient while the player is outside the
-					// game. HandlePlacementContentDismiss sets it back to false.
+					// game. HandlePlacementContentDismiss, a failed request or no content set it
+					// back to false.
 					network.RequestNotifyExtendCheckPingTime(true);
 
 					// Content is shown at once only if it is both available and ready on this
@@ -445,13 +446,18 @@ public class PanelPopupRewardCenterOfferwall2 : UIPopupPanelAttach
 		else
 		{
 			Debug.LogError("ContentNotAvailable");
+			// As on dismiss: the lobby music and the normal ping wait come back.
+			MonoSingleton<SoundManager>.Instance.PlayBGM(AttachedSoundData.BGM_LOBBY, 1);
             Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
+			GameObjectNetworkFrame.Instance.RequestNotifyExtendCheckPingTime(false);
         }
 	}
 	void HandlePlacementRequestFailure(TapjoyUnity.TJPlacement placement, string error)
 	{
 		Debug.LogError("ReqeustFailure");
+		MonoSingleton<SoundManager>.Instance.PlayBGM(AttachedSoundData.BGM_LOBBY, 1);
         Singleton<PopupUI>.Instance.StopTouchDefence(PopupUI.TOUCH_DEFENCE_TYPE.MANUAL);
+		GameObjectNetworkFrame.Instance.RequestNotifyExtendCheckPingTime(false);
         PanelPopupMessage kMessage = Singleton<PopupUI>.Instance.GetPanel<PanelPopupMessage>("PanelPopupMessage");
         kMessage.SetData(CommonDefines.MessageType.OK, LocalizationManager.GetTermTranslation("Popup_VideoAd_Canceled_NoAd"), null);
         UIPopupPanelManager.PlayPopup(kMessage);

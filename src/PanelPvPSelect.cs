@@ -574,10 +574,10 @@ public class PanelPvPSelect : UIPopupPanelAttach
             entry_fee = TableManager.GetEntryFee(table);
         }
 
-        // A free stage chosen through a rewarded video skips the chip check. Otherwise the total
+        // The free stage chosen through a rewarded video skips the chip check. Otherwise the total
         // of rent and entry fee must be covered by the chip balance, or the mode's scheduled
         // entrance event, or the chip shop, is shown instead.
-        if (Singleton<GlobalData>.Instance.selected_free_stage_id == 0 && Singleton<UserManager>.Instance.LocalUser.playerData.Chip < rent_fee + entry_fee)
+        if (Singleton<GlobalData>.Instance.selected_free_stage_id != stage_id && Singleton<UserManager>.Instance.LocalUser.playerData.Chip < rent_fee + entry_fee)
         {
             if(Singleton<GlobalData>.Instance.game_mode == CommonDefines.GameMode.PvP_Match)
             {

@@ -17,6 +17,7 @@ public class RewardCenterTests
         m_panel = Singleton<PopupUI>.Instance.GetPanel<PanelPopupRewardCenterOfferwall2>("PanelPopupRewardCenterOfferwall2");
         UIPopupPanelManager.PlayPopup(m_panel);
         World.RunUntilIdle();
+        EngineLoop.Frame();     // Tapjoy's connect, asked on the server group's answer, lands
     }
 
     static GameObject Obj(string field) { return (GameObject)m_panel.Get(field); }
@@ -158,9 +159,16 @@ public class RewardCenterTests
     {
         Open();
         TJPlacement.failNextRequest = true;
-        Click(Obj("btnOfferwall"));
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(log);
+        try { Click(Obj("btnOfferwall")); }
+        finally { System.Console.SetOut(console); }
         Assert.Equal("There is no ad to show right now.", Message(Top));
         Assert.False(Singleton<PopupUI>.Instance.IsTouchDefence);
+        // The music stopped on the tap and the extended ping wait come back, as on dismiss.
+        Assert.True(MonoSingleton<SoundManager>.Instance.GetSourceBGM.isPlaying);
+        Assert.Contains("GameServer: ping wait normal", log.ToString());
         Close();
     }
 
