@@ -82,7 +82,7 @@ namespace NetworkCommon
         AccountAttach_Failure_Facebook_UserId_Mismatch  = 1037,
 
         NotFound_Roulette_Type                  = 1038,
-        NotFound_Roulette_NeedItem              = 1038,
+        NotFound_Roulette_NeedItem              = 1040,
         Roulette_Insufficient_Roulette_Item     = 1039,
 
         // 매칭 에러
