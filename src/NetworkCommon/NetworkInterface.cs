@@ -82,7 +82,7 @@ namespace NetworkCommon
         AccountAttach_Failure_Facebook_UserId_Mismatch  = 1037,
 
         NotFound_Roulette_Type                  = 1038,
-        NotFound_Roulette_NeedItem              = 1040,
+        NotFound_Roulette_NeedItem              = 1048,
         Roulette_Insufficient_Roulette_Item     = 1039,
 
         // 매칭 에러
@@ -153,7 +153,7 @@ namespace NetworkCommon
         
         /// <summary>
         /// The codes 1040–1047 continue the 1000s series even though they are declared after the
-        /// 6000s. The next free number in that series is 1048.
+        /// 6000s. The next free number in that series is 1049.
         /// </summary>
         NotFound_Matched_Version_GameServer = 1040,
         
