@@ -38,9 +38,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 	}
 	private void Start()
 	{
-		bool flag = true;
-		flag = false;
-		Prime31.PlayGameServices.enableDebugLog(flag);
+		Prime31.PlayGameServices.enableDebugLog(false);
 		// The flag is written before the first sign-in attempt, so automatic sign-in happens only
 		// on the first run. Later sign-ins go through ShowAchievementUI or LoginPlayGame.
 		if (!UnityEngine.PlayerPrefs.HasKey("PlayGameLogined"))
@@ -121,7 +119,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 		// The five arrays are parallel: entry i of each describes one achievement, so they must
 		// keep the same length and order. Ids must be unique, because Dictionary.Add throws on a
 		// duplicate.
-		string[] array = new string[]
+		string[] ids = new string[]
 		{
 			"<ACHIEVEMENT_ID_01>",
 			"<ACHIEVEMENT_ID_02>",
@@ -138,7 +136,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 		};
 		// This holds the next tier for the same event. It is empty on the last tier of each group
 		// of three.
-		string[] array2 = new string[]
+		string[] nextIds = new string[]
 		{
 			"<ACHIEVEMENT_ID_02>",
 			"<ACHIEVEMENT_ID_03>",
@@ -153,7 +151,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 			"<ACHIEVEMENT_ID_12>",
 			string.Empty
 		};
-		PlayGameManager.eAchievementEvent[] array3 = new PlayGameManager.eAchievementEvent[]
+		PlayGameManager.eAchievementEvent[] events = new PlayGameManager.eAchievementEvent[]
 		{
 			PlayGameManager.eAchievementEvent.WinClassic,
 			PlayGameManager.eAchievementEvent.WinClassic,
@@ -168,7 +166,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 			PlayGameManager.eAchievementEvent.PremiumRoulettle,
 			PlayGameManager.eAchievementEvent.PremiumRoulettle
 		};
-		int[] array4 = new int[]
+		int[] points = new int[]
 		{
 			30,
 			70,
@@ -185,7 +183,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 		};
 		// These are the step targets. A target of 1 takes the unlock path in UpdateAchievement
 		// instead of incrementing.
-		int[] array5 = new int[]
+		int[] steps = new int[]
 		{
 			1,
 			100,
@@ -200,16 +198,16 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 			100,
 			200
 		};
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < ids.Length; i++)
 		{
 			PlayGameManager.iAchievement iAchievement = new PlayGameManager.iAchievement();
-			iAchievement.idnr = array[i];
-			iAchievement.next = array2[i];
+			iAchievement.idnr = ids[i];
+			iAchievement.next = nextIds[i];
 			iAchievement.currstep = 0;
-			iAchievement.nextstep = array5[i];
-			iAchievement.point = array4[i];
-			iAchievement.evt = array3[i];
-			this.m_dicAchievement.Add(array[i], iAchievement);
+			iAchievement.nextstep = steps[i];
+			iAchievement.point = points[i];
+			iAchievement.evt = events[i];
+			this.m_dicAchievement.Add(ids[i], iAchievement);
 		}
 	}
 	private void authenticationSucceededEvent(string param)
@@ -312,13 +310,7 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 	}
 	private void unlockAchievementSucceededEvent(string achievementId, bool newlyUnlocked)
 	{
-		this.eLog(string.Concat(new object[]
-		{
-			"unlockAchievementSucceededEvent. achievementId: ",
-			achievementId,
-			", newlyUnlocked: ",
-			newlyUnlocked
-		}));
+		this.eLog("unlockAchievementSucceededEvent. achievementId: " + achievementId + ", newlyUnlocked: " + newlyUnlocked);
 		this.UpdateAchievement();
 	}
 	private void incrementAchievementFailedEvent(string achievementId, string error)
@@ -328,20 +320,14 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 	}
 	private void incrementAchievementSucceededEvent(string achievementId, bool newlyUnlocked)
 	{
-		PlayGameManager.iAchievement iAchievement = new PlayGameManager.iAchievement();
+		PlayGameManager.iAchievement iAchievement;
 		if (this.m_dicAchievement.TryGetValue(achievementId, out iAchievement))
 		{
 			iAchievement.currstep++;
 			this.m_dicAchievement[achievementId] = iAchievement;
 		}
 		this.UpdateAchievement();
-		this.eLog(string.Concat(new object[]
-		{
-			"incrementAchievementSucceededEvent. achievementId: ",
-			achievementId,
-			", newlyUnlocked: ",
-			newlyUnlocked
-		}));
+		this.eLog("incrementAchievementSucceededEvent. achievementId: " + achievementId + ", newlyUnlocked: " + newlyUnlocked);
 	}
 	private void revealAchievementFailedEvent(string achievementId, string error)
 	{
@@ -451,23 +437,23 @@ public class PlayGameManager : UnityEngine.MonoBehaviour
 	{
 		if (this.m_arrSendAchievement.Count > 0)
 		{
-			string text = this.m_arrSendAchievement[0];
-			if (this.m_dicAchievement.ContainsKey(text))
+			string achievementId = this.m_arrSendAchievement[0];
+			if (this.m_dicAchievement.ContainsKey(achievementId))
 			{
-				PlayGameManager.iAchievement iAchievement = this.m_dicAchievement[text];
-				this.eLog("PlayGameServices.incrementEvent: " + text);
+				PlayGameManager.iAchievement iAchievement = this.m_dicAchievement[achievementId];
+				this.eLog("PlayGameServices.incrementEvent: " + achievementId);
 				int numSteps = 1;
 				// A target of 1 marks a one-shot unlock. Its step is counted locally at send time,
 				// while stepwise entries count only in incrementAchievementSucceededEvent.
 				if (iAchievement.nextstep <= 1)
 				{
 					iAchievement.currstep++;
-					this.m_dicAchievement[text] = iAchievement;
-					Prime31.PlayGameServices.unlockAchievement(text, true);
+					this.m_dicAchievement[achievementId] = iAchievement;
+					Prime31.PlayGameServices.unlockAchievement(achievementId, true);
 				}
 				else
 				{
-					Prime31.PlayGameServices.incrementAchievement(text, numSteps);
+					Prime31.PlayGameServices.incrementAchievement(achievementId, numSteps);
 				}
 			}
 			// The head is removed once its request is issued, even when its id is unknown, so a
@@ -535,7 +521,7 @@ public class RandomGenerator
 	{
 		// Example: min 0, max 10 and a value of 0.55 give 5.5, floored to 5. Max comes back only
 		// when the value is exactly 1.
-		float value = this.GetValue() * (float)(max - min) + (float)min;
+		float value = this.GetValue() * (max - min) + min;
 		return UnityEngine.Mathf.FloorToInt(value);
 	}
 	public int GetRange(int index, int min, int max)
@@ -543,7 +529,7 @@ public class RandomGenerator
 		// This reads by position without moving m_nIndex. A negative index stays negative under %,
 		// and an empty table divides by zero; both throw.
 		index %= this.m_listValues.Count;
-		float value = this.m_listValues[index] * (float)(max - min) + (float)min;
+		float value = this.m_listValues[index] * (max - min) + min;
 		return UnityEngine.Mathf.FloorToInt(value);
 	}
 }
@@ -571,9 +557,9 @@ public class RenderTextureAspectCtrl : UnityEngine.MonoBehaviour
 			// Example: a 300×600 widget gives 0.5, so uvRect becomes 0.5 wide at x 0.25, the
 			// middle half. A widget wider than tall gives a width above 1 and a negative x. This
 			// runs once in Start, so later size changes are not followed.
-			float num = (float)this.uiTexture.width / (float)this.uiTexture.height;
-			float x = (1f - num) * 0.5f;
-			uvRect.width = num;
+			float aspect = (float)this.uiTexture.width / this.uiTexture.height;
+			float x = (1f - aspect) * 0.5f;
+			uvRect.width = aspect;
 			uvRect.x = x;
 			this.uiTexture.uvRect = uvRect;
 		}
@@ -616,9 +602,9 @@ public class ResolutionScaleCtrl : UnityEngine.MonoBehaviour
 	/// </summary>
 	private float GetScreenRate(int width, int height)
 	{
-		int num = UnityEngine.Mathf.Max(width, height);
-		int num2 = UnityEngine.Mathf.Min(width, height);
-		return (float)num2 / (float)num;
+		int longSide = UnityEngine.Mathf.Max(width, height);
+		int shortSide = UnityEngine.Mathf.Min(width, height);
+		return (float)shortSide / longSide;
 	}
 	private bool IsEqual(float a1, float a2)
 	{
@@ -752,8 +738,7 @@ public class UIObjectConstraintCtrler : UnityEngine.MonoBehaviour
 			return;
 		}
 		// The rule returns true when the constraint should apply to this value.
-		bool value2 = this.m_Func(value);
-		this.Execute(value2);
+		this.Execute(this.m_Func(value));
 	}
 	private void Execute(bool apply)
 	{
@@ -773,7 +758,7 @@ public class UIObjectConstraintCtrler : UnityEngine.MonoBehaviour
 		{
 			// Constrained items are raised one above the blocking panel: a panel at depth 10 puts
 			// them at 11.
-			depth = ((!(this.uiCollider != null)) ? 0 : (this.uiCollider.depth + 1));
+			depth = (this.uiCollider != null) ? this.uiCollider.depth + 1 : 0;
 		}
 		for (int i = 0, num = this.m_listData.Count; i < num; i++)
 		{
