@@ -727,8 +727,8 @@ public class PanelMinigameRoulette : UIPopupPanelAttach
         // An empty product id is ignored. Only items of type Roulette trigger a premium spin.
         if (!string.IsNullOrEmpty(product_id))
         {
-            int m_itemId = Singleton<TableManager>.Instance.GetInAppItemID(product_id);
-            TableHeader_ItemBase itemData = Singleton<TableManager>.Instance.GetItemData(m_itemId);
+            int itemId = Singleton<TableManager>.Instance.GetInAppItemID(product_id);
+            TableHeader_ItemBase itemData = Singleton<TableManager>.Instance.GetItemData(itemId);
 
             if (itemData != null)
             {

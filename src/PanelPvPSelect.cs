@@ -287,7 +287,7 @@ public class PanelPvPSelect : UIPopupPanelAttach
         // stage with DisplayOrder 3 (31) comes just after fixed stage 3 (30).
         m_listData.Sort((StageData left, StageData right) => (left.showOrder.CompareTo(right.showOrder)));
 
-        wrapContent.SetCenter(m_listData.Count, MyBenuIndex(), true);
+        wrapContent.SetCenter(m_listData.Count, GetStartIndex(), true);
 
         UIScrollViewSmooth panelSmooth = scriptCenter.GetComponentInParent<UIScrollViewSmooth>();
         if (panelSmooth != null)
@@ -370,14 +370,13 @@ public class PanelPvPSelect : UIPopupPanelAttach
     /// played if it is still listed, else the highest-fee stage the chips can pay for. Index 0 is
     /// used when none can be paid for.
     /// </summary>
-    int MyBenuIndex()
+    int GetStartIndex()
     {
         if (Singleton<TutorialManager>.Instance.IsInTutorial(TutorialManager.Type.Init))
         {
             // May return -1 if the tutorial stage is not in the list; this value is passed to
             // SetCenter unchanged.
-            int result = m_listData.FindIndex((StageData r) => r.ID == Singleton<TutorialManager>.Instance.GetTutorialPvPID());
-            return result;
+            return m_listData.FindIndex((StageData r) => r.ID == Singleton<TutorialManager>.Instance.GetTutorialPvPID());
         }
 
         if (Singleton<GlobalData>.Instance.selected_pvp_id != 0)
